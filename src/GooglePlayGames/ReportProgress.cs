@@ -1,0 +1,9 @@
+using System;
+
+namespace GooglePlayGames
+{
+	/// <summary>
+	/// Progress is passed as a double, and the outcome arrives through the bool callback.
+	/// </summary>
+	internal delegate void ReportProgress (string id, double progress, Action<bool> callback);
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; this page has no behaviour of its own.
+/// </summary>
+public class page_monster_prison : MonoBehaviour
+{
+}

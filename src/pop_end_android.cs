@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class pop_end_android : MonoBehaviour
+{
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+using ArabicSupport;
+
+
+/// <summary>
+/// This class has no members, so attaching it adds no behavior.
+/// </summary>
+public class pop_newuser_emble : MonoBehaviour { 
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no members and no behaviour of its own.
+/// </summary>
+public class pop_soul_list_sell : MonoBehaviour
+{
+}

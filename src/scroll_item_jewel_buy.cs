@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class scroll_item_jewel_buy : MonoBehaviour
+{
+}

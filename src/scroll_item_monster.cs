@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty list entry component.
+/// </summary>
+public class scroll_item_monster : MonoBehaviour {
+}

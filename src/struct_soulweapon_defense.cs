@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no fields or behaviour.
+/// </summary>
+public class struct_soulweapon_defense : MonoBehaviour {
+	// Use this for initialization
+	public struct_soulweapon_defense(){
+	
+	}
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
