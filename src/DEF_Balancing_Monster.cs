@@ -470,7 +470,7 @@ public class DEF_Balancing_Monster : MonoBehaviour {
 				else {
 					if ( Datamanager.gATTUse || Datamanager.gSPDUse || Datamanager.gJewelUse || Datamanager.gPETUse ) {
 						//스테이지
-						if ( page_field.gMode == GAME_MODE.STAGE ) {
+						if ( page_field.gMode == page_field.MODE.Field ) {
 							bCheck = true;
 						}
 					}					

@@ -227,7 +227,7 @@ public class DEF_Balancing_Pet
         // mode.
         if (Datamanager.gPETUse)
         {
-        	if(page_field.gMode == page_field.MAP_MODE.NORMAL)
+        	if(page_field.gMode == page_field.MODE.Field)
         	{
 		        gBigInt *= (long)((DEF_Balancing_Emble.getHeroUpgradeEffect(3, DEF.getHeroUpgrade(3)) + 1) * 100);
 	            gBigInt /= 100;

@@ -178,7 +178,7 @@ public class DEF_Balancing_Weapon
 		
 		///////////////////////////////////////
 		// 스킬에 의한 추가 데미지.
-		if(page_field.gMode != DEF.SCENEMODE.STORYDUNGEON)
+		if(page_field.gMode != page_field.MODE.SoulDungeon)
 		{
 			double	value	 = DEF_Balancing_Emble.getHeroUpgradeEffect( 8, DEF.getHeroUpgrade(8) ) + 1; 		
 			
@@ -219,9 +219,9 @@ public class DEF_Balancing_Weapon
 		// 코스튬 - 몬스터 처단
 		if ( DEF_COSTUME.Level( DEF_COSTUME.SORT.ARMOR, 6 ) > 0 && DEF_COSTUME.CHECK_SET(DEF_COSTUME.SORT.ARMOR, 6) )
 		{
-	    	if ( page_field.gMode != DEF.SCENEMODE.STORYDUNGEON )
+	    	if ( page_field.gMode != page_field.MODE.SoulDungeon )
 		    {
-				// Outside the story dungeon, a full set 6 triples attack after all the earlier
+				// Outside the soul dungeon, a full set 6 triples attack after all the earlier
 				// steps.
 				gWeaponSword *= 3;
 			}
@@ -229,7 +229,7 @@ public class DEF_Balancing_Weapon
         ///////////////////////////////////
 
 		// 글로리쉴드
-		if ( page_field.gMode != DEF.SCENEMODE.STORYDUNGEON  )
+		if ( page_field.gMode != page_field.MODE.SoulDungeon  )
 		{
 			double fUpgrade	= Datamanager.getPetSkillAbillity( 24 ) + 1;
 			gWeaponSword *= (int)( fUpgrade * 100 );
@@ -517,7 +517,7 @@ public class DEF_Balancing_Weapon
 		// 코스튬 - 짜릿함이 그리워진다
 		if ( DEF_COSTUME.Level( DEF_COSTUME.SORT.HELMET, 6 ) > 0 && DEF_COSTUME.CHECK_SET(DEF_COSTUME.SORT.HELMET, 6) )
 		{
-	    	if ( page_field.gMode != DEF.SCENEMODE.STORYDUNGEON )
+	    	if ( page_field.gMode != page_field.MODE.SoulDungeon )
 		    {
 				gCritical *= 3;
 			}

@@ -5,39 +5,7 @@ using System;
 
 public partial class GLOBAL
 {
-	static public string WORD_SET;
-	static public string WORD_ARMOR;
-	static public string WORD_HELMET;
-	static public string WORD_SHIRTS;
-	static public string WORD_PANTS;
-	static public string WORD_SOCKs;
-	static public string WORD_WING;
 
-
-	static public string[] HONOR_EMBLE;
-	static public string[] HONOR_EMBLE_TEXT;
-
-	static public string[] NAME_SOUL_NECKLACE;
-	static public string[] TEXT_SOUL_NECKLACE;
-
-	static public string[] NAME_SOUL_STONE;
-	static public string[] TEXT_SOUL_STONE;
-
-
-
-	static public string[] NAME_SWORD;
-	static public string[] NAME_NECKLACE;
-	static public string[] NAME_DEFENSE;
-	static public string[] ACCESSORY_GRADE;
-	static public string[] ACCESSORY_NAME;
-	static public string[] SOUL_ITEM_ELSE;
-
-
-	static public string[] SET_BASE_NAME;
-
-
-
-	
 	//==================== Set_NAME_WEAPON
 	static public void Set_NAME_WEAPON()
 	{

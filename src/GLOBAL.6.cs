@@ -3,52 +3,6 @@ using UnityEngine;
 public partial class GLOBAL {
 
     /// <summary>
-    /// Pet-skill group names put into WING_TEXT[9] to [12]. A null value only drops the
-    /// placeholder, because string.Replace treats a null replacement as empty.
-    /// </summary>
-    public static string PS1_SORT;
-    public static string PS2_SORT;
-    public static string PS3_SORT;
-    public static string PS5_SORT;
-    /// <summary>
-    /// Put into every "[%1]" or "[%]" of sets 14, 15 and 26. Like the PS*_SORT names, it must be
-    /// set before the fill method runs, or the placeholder simply disappears from the text.
-    /// </summary>
-    public static string WORD_MANAGER;
-
-
-    /// <summary>
-    /// Only indices 0 to 4 and 10 to 12 are read here, so the array needs at least 13 entries. The
-    /// array itself must exist, otherwise the Replace arguments throw before any text is stored.
-    /// </summary>
-    public static string[] EMBLE_UP_NAME;
-
-    /// <summary>
-    /// Indices 4, 5 and 6 are read for set 22's shirt, pants and socks, so the array needs at least
-    /// 7 entries.
-    /// </summary>
-    public static string[] NAME_SOUL_NECKLACE;
-
-    /// <summary>
-    /// Indices 0, 1, 5, 6 and 7 are read for sets 4 and 10, so the array needs at least 8 entries.
-    /// </summary>
-    public static string[] ACCESSORY_NAME;
-
-    /// <summary>
-    /// These arrays are only written here and must already be allocated. The set-name array and the
-    /// five part arrays need at least 31 slots (0 to 30), and WING_TEXT needs at least 30 (0 to
-    /// 29). Otherwise the first assignment past the end throws and leaves the remaining texts
-    /// unset.
-    /// </summary>
-    public static string[] SET_BASE_NAME;
-    public static string[] ARMOR_TEXT;
-    public static string[] HELMET_TEXT;
-    public static string[] SHIRT_TEXT;
-    public static string[] PANT_TEXT;
-    public static string[] SOCK_TEXT;
-    public static string[] WING_TEXT;
-
-    /// <summary>
     /// Overwrites every English set name, per-part set bonus text and wing text each time it is
     /// called. All source tables (EMBLE_UP_NAME, ACCESSORY_NAME, NAME_SOUL_NECKLACE, WORD_MANAGER,
     /// PS*_SORT) must be filled first, because their values are copied into the finished strings

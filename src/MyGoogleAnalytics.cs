@@ -19,7 +19,7 @@ public class MyGoogleAnalytics : MonoBehaviour
 	/// <summary>
 	/// The other methods in this class are empty no-ops.
 	/// </summary>
-	public void Event ( string nStr1, string nStr2, string nStr3, int nCount )
+	public void Event ( string nStr1, string nStr2, string nStr3, long nCount = 0 )
 	{
 		// Forwards to Tapjoy everywhere except the Windows editor.
 		if( Application.platform != RuntimePlatform.WindowsEditor )

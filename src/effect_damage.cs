@@ -237,6 +237,13 @@ public class effect_damage : MonoBehaviour
         return false;
     }//public bool StartMotion
 
+    // PvP form: nType 1 is a critical hit, whose whole damage shows as critical.
+    public bool StartMotion(SORT nHero, float nWait, long nDamage, int nType)
+    {
+        if (nType == 1) return StartMotion(nHero, nWait, 0, nDamage, false, false);
+        return StartMotion(nHero, nWait, nDamage, 0, false, false);
+    }
+
 
     /// <summary>
     /// UI 데미지를 초기화 시킨다

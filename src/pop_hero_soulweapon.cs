@@ -185,7 +185,7 @@ public class pop_hero_soulweapon : MonoBehaviour {
         m_UIClose = transform.Find("page1").Find("button_close").GetComponent<UISprite>();
     }
 
-    public static void ChangeSword(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave) {
+    public static void ChangeSword(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave = false) {
         if (nSoulHeroSpine.skeleton.FindSlot("Sword") == null) {
             return;
         }
@@ -220,7 +220,7 @@ public class pop_hero_soulweapon : MonoBehaviour {
         }
     }
 
-    public static void ChangeArmor(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave) {
+    public static void ChangeArmor(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave = false) {
         if (
             nSoulHeroSpine.skeleton.FindSlot("Arm_L_Lower_1") == null ||
             nSoulHeroSpine.skeleton.FindSlot("Arm_R_Lower_1") == null ||
@@ -355,7 +355,7 @@ public class pop_hero_soulweapon : MonoBehaviour {
         }
     }
 
-    public static void ChangeHelmet(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave) {
+    public static void ChangeHelmet(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave = false) {
         if (nSoulHeroSpine.skeleton.FindSlot("Helmet_1") == null) {
             return;
         }
@@ -388,7 +388,7 @@ public class pop_hero_soulweapon : MonoBehaviour {
         }
     }
 
-    public static void ChangeShield(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave) {
+    public static void ChangeShield(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave = false) {
         if (nSoulHeroSpine.skeleton.FindSlot("defense_1") == null) {
             return;
         }
@@ -422,7 +422,7 @@ public class pop_hero_soulweapon : MonoBehaviour {
         }
     }
 
-    public static void ChangeWing(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave) {
+    public static void ChangeWing(Spine.Unity.SkeletonAnimation nSoulHeroSpine, bool nHero, int nSet, int nGrade, bool nEmrnyNoHave = false) {
         if (nSoulHeroSpine.skeleton.FindSlot("wing_left") == null || nSoulHeroSpine.skeleton.FindSlot("wing_right") == null) {
             return;
         }

@@ -276,11 +276,11 @@ public class pop_soul_levelup : MonoBehaviour {
 				m_UIIconUse[i].gameObject.SetActive(true);
 
 				int nIndex = m_UsedCardList[i];
-				int nKind = DEF.SoulWeaponList(m_Weapon)[nIndex].Weapon;
+				int nIconKind = DEF.SoulWeaponList(m_Weapon)[nIndex].Weapon;
 				int nGrade = DEF.SoulWeaponList(m_Weapon)[nIndex].Grade;
 
 				// 상단 아이콘
-				m_UIIconUse[i].spriteName = DEF_Balancing_SoulMode.SpriteNameWeapon(nKind, nGrade);
+				m_UIIconUse[i].spriteName = DEF_Balancing_SoulMode.SpriteNameWeapon(nIconKind, nGrade);
 				m_UIIconUsePlus[i].text = DEF_Balancing_SoulMode.PlusString(DEF.SoulWeaponList(m_Weapon)[nIndex].Plus);
 				m_UIIconUseLevel[i].text = DEF_Balancing_SoulMode.LevelString(DEF.SoulWeaponList(m_Weapon)[nIndex]);
 				// Each used icon gets two depth steps so its plus and level labels draw above it

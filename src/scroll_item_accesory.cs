@@ -228,7 +228,7 @@ MAKE MODE는 무조건 Empty가 0부터 시작한다. ( DefAccessory는 다름. 
         /* <SUMMARY> Active 상태는 name = "z" 로 치환. */
         int kindID = DEF_Accesory.AccessorySkill(m_List);
         int m_filter = 0;
-        if (nALIGN == page_accesory.ALIGN._DEF) { }
+        if (nALIGN == page_accesory.ALIGN.ALL) { }
         else if (nALIGN == page_accesory.ALIGN.PETTATT) { m_filter = 14; }
         else if (nALIGN == page_accesory.ALIGN.PETTCRT) { m_filter = 16; }
         else if (nALIGN == page_accesory.ALIGN.HEROATT) { m_filter = 21; }

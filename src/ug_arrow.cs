@@ -11,7 +11,7 @@ public class ug_arrow : MonoBehaviour {
 	private UISprite[] m_UIArrow = new UISprite[6];
 
 	//-----------------------------------------------
-	public void Show(int nCount,bool nPosCenter,int nGab) {
+	public void Show(int nCount,bool nPosCenter,int nGab = 0) {
 		gameObject.SetActive (true);
 
 		int TempWidth = 0;

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+// The start: plays the Unity player's part. It starts the splash scene, the main scene when the game
+// loads it, the game-server stand-in on loopback unless GAME_SERVER is given, runs the frames and reads
+// the player's touches, one a line (see README).
+public static class Program
+{
+	static GameServer.Server gServer;
+
+	public static int Main(string[] args)
+	{
+		Start();
+		string tLine;
+		while (!Player.QuitRequested && (tLine = Console.ReadLine()) != null)
+		{
+			string tOut = Do(tLine);
+			if (tOut.Length > 0) Console.Write(tOut);
+			if (tLine.Trim() == "quit") return 0;
+		}
+		while (!Player.QuitRequested)
+		{
+			Player.Frame();
+			Thread.Sleep(33);
+		}
+		return 0;
+	}
+
+	public static void Start()
+	{
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER")))
+		{
+			gServer = GameServer.Server.Start();
+			Environment.SetEnvironmentVariable("GAME_SERVER", gServer.Url);
+		}
+		Player.LevelLoader = LoadScene;
+		LoadScene("splash");
+	}
+
+	static void LoadScene(string nName)
+	{
+		if (nName == "main") GameObject.Find("UI Root").GetComponent<RootInit>();
+		else GameObject.Find("UI Root").transform.Find("Camera").Find("screen_grade").GetComponent<screen_grade>();
+	}
+
+	// Runs one command line and gives back what it prints.
+	public static string Do(string nLine)
+	{
+		string[] tWords = nLine.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (tWords.Length == 0) return "";
+		switch (tWords[0])
+		{
+		case "tap":
+			{
+				int tEnd = PathEnd(tWords);
+				GameObject tObj = GameObject.Find(string.Join(" ", tWords, 1, tEnd - 1));
+				int tCalls = 0;
+				foreach (Component tComp in tObj.GetComponents<Component>())
+				{
+					MethodInfo tMethod = tComp.GetType().GetMethod(tWords[tEnd], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					if (tMethod == null) continue;
+					ParameterInfo[] tParams = tMethod.GetParameters();
+					object[] tArgs = new object[tParams.Length];
+					for (int i = 0; i < tParams.Length; i++)
+					{
+						tArgs[i] = Convert.ChangeType(tWords[tEnd + 1 + i], tParams[i].ParameterType, CultureInfo.InvariantCulture);
+					}
+					tMethod.Invoke(tComp, tArgs);
+					tCalls++;
+				}
+				Player.Frame();
+				return tCalls == 0 ? "no " + tWords[tEnd] + " there\n" : "";
+			}
+		case "type":
+			{
+				int tEnd = PathEnd(tWords);
+				GameObject.Find(string.Join(" ", tWords, 1, tEnd - 1)).GetComponent<UIInput>().value = string.Join(" ", tWords, tEnd, tWords.Length - tEnd);
+				return "";
+			}
+		case "back":
+			Player.PressBack();
+			Player.Frame();
+			return "";
+		case "wait":
+			Player.Run(float.Parse(tWords[1], CultureInfo.InvariantCulture));
+			return "";
+		case "show":
+			{
+				StringBuilder tStr = new StringBuilder();
+				if (tWords.Length == 1)
+				{
+					foreach (GameObject tRoot in Player.Roots) Show(tRoot.transform, 0, tStr);
+				}
+				else
+				{
+					Transform tAt = Existing(string.Join(" ", tWords, 1, tWords.Length - 1));
+					if (tAt == null) return "nothing at that path\n";
+					Show(tAt, 0, tStr);
+				}
+				return tStr.ToString();
+			}
+		case "quit":
+			if (gServer != null) gServer.Stop();
+			return "";
+		}
+		return "commands: tap PATH METHOD [ARGS], type PATH TEXT, back, wait SECONDS, show [PATH], quit\n";
+	}
+
+	// The path may hold spaces ("UI Root/..."): it is the longest run of words that names an object.
+	static int PathEnd(string[] nWords)
+	{
+		for (int i = nWords.Length - 1; i > 1; i--)
+		{
+			if (Existing(string.Join(" ", nWords, 1, i - 1)) != null) return i;
+		}
+		return 2;
+	}
+
+	static Transform Existing(string nPath)
+	{
+		string[] tNames = nPath.Split('/');
+		Transform tAt = null;
+		foreach (GameObject tRoot in Player.Roots)
+		{
+			if (tRoot.name == tNames[0]) { tAt = tRoot.transform; break; }
+		}
+		for (int i = 1; i < tNames.Length && tAt != null; i++)
+		{
+			Transform tNext = null;
+			for (int k = 0; k < tAt.childCount; k++)
+			{
+				if (tAt.GetChild(k).name == tNames[i]) { tNext = tAt.GetChild(k); break; }
+			}
+			tAt = tNext;
+		}
+		return tAt;
+	}
+
+	static void Show(Transform nAt, int nDepth, StringBuilder nStr)
+	{
+		if (!nAt.gameObject.activeSelf) return;
+		nStr.Append(' ', nDepth * 2).Append(nAt.name);
+		UILabel tLabel = nAt.gameObject.GetComponents<UILabel>().Length > 0 ? nAt.gameObject.GetComponents<UILabel>()[0] : null;
+		if (tLabel != null && !string.IsNullOrEmpty(tLabel.text)) nStr.Append("  \"").Append(tLabel.text.Replace("\n", "\\n")).Append('"');
+		UISprite tSprite = nAt.gameObject.GetComponents<UISprite>().Length > 0 ? nAt.gameObject.GetComponents<UISprite>()[0] : null;
+		if (tSprite != null && !string.IsNullOrEmpty(tSprite.spriteName)) nStr.Append("  [").Append(tSprite.spriteName).Append(']');
+		nStr.Append('\n');
+		for (int i = 0; i < nAt.childCount; i++) Show(nAt.GetChild(i), nDepth + 1, nStr);
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+
+// The main scene's start: loads the save, makes the parts that run on their own, calls the Init of each
+// screen that nothing else calls, and passes the phone's back key on to DEF.gBACKKEY.
+public class RootInit : MonoBehaviour
+{
+	public static string	LANGUAGE = "English";
+	public static string	MARKET = "GOOGLE";
+	public static string	MARKET_APPLE_VER = "";
+	public static string	MARKET_APPLE_VER_NAME = "";
+	public static int		PET_FAST_UP = 0;
+	public static bool		m_Cheat = false;
+	public static bool		gLoadBlock = false;
+	public static int		gSuperclayBanner = 0;
+
+	void Awake()
+	{
+		LANGUAGE = DEF.GetLanguage();
+		DEF.LOAD_DATA();
+
+		Transform tRoot = GameObject.Find("UI Root").transform;
+		Transform tGame = tRoot.Find("screen_game");
+		tRoot.Find("Camera").Find("MyCheckTimeCheat").GetComponent<MyCheckTimeCheat>();
+		GameObject.Find("MyGameCenter").GetComponent<MyGameCenter>();
+		MyIAP.GetInstance();
+
+		screen_intro tIntro = tRoot.Find("Camera").Find("screen_intro").GetComponent<screen_intro>();
+		tGame.Find("page_field").GetComponent<page_field>().Init();
+		tGame.Find("page_hero").GetComponent<page_hero>().Init();
+		tGame.Find("page_pet").GetComponent<page_pet>().Init();
+		tGame.Find("page_upgrade").GetComponent<page_upgrade>().Init();
+		tGame.Find("page_village").GetComponent<page_village>().Init();
+		tGame.Find("page_accesory").GetComponent<page_accesory>().Init();
+		tGame.Find("page_shop").GetComponent<page_shop>().Init();
+		tGame.Find("page_guard").GetComponent<page_guard>().Init();
+		tGame.Find("pop_jewel").GetComponent<pop_jewel>().Init();
+		tGame.Find("pop_skill").GetComponent<pop_skill>().Init();
+		tGame.Find("pop_event").GetComponent<pop_event>().Init();
+		tIntro.Init();
+	}
+
+	void Update()
+	{
+		DEF.gBACKKEY = Input.GetKeyDown(KeyCode.Escape);
+	}
+}
