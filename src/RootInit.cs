@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The main scene's start: loads the save, makes the parts that run on their own, calls the Init of each
+// The main scene's start (the save is already loaded by Story.Init in the splash): makes the parts that run on their own, calls the Init of each
 // screen that nothing else calls, and passes the phone's back key on to DEF.gBACKKEY.
 public class RootInit : MonoBehaviour
 {
@@ -16,7 +16,6 @@ public class RootInit : MonoBehaviour
 	void Awake()
 	{
 		LANGUAGE = DEF.GetLanguage();
-		DEF.LOAD_DATA();
 
 		Transform tRoot = GameObject.Find("UI Root").transform;
 		Transform tGame = tRoot.Find("screen_game");
@@ -25,7 +24,9 @@ public class RootInit : MonoBehaviour
 		MyIAP.GetInstance();
 
 		screen_intro tIntro = tRoot.Find("Camera").Find("screen_intro").GetComponent<screen_intro>();
-		tGame.Find("page_field").GetComponent<page_field>().Init();
+		page_field tField = tGame.Find("page_field").GetComponent<page_field>();
+		tField.gameObject.SetActive(true);
+		tField.Init();
 		tGame.Find("page_hero").GetComponent<page_hero>().Init();
 		tGame.Find("page_pet").GetComponent<page_pet>().Init();
 		tGame.Find("page_upgrade").GetComponent<page_upgrade>().Init();

@@ -1,0 +1,131 @@
+/// <summary>
+/// Ring (accessory) rules. A ring kind carries its grade (DEF.getAccesoryGrade) and its skill:
+/// kinds 0..29 are six per grade with the six first skills in turn, 30..37 are the eight skills of
+/// grade 6, and the package kinds 5xx carry the skill index in their last digits (505 to 507 are the
+/// shop, material and monster-gold rings). The skill ids are the pet skill ids they share.
+/// </summary>
+public class DEF_Accesory
+{
+	static readonly int[] SKILL = { 14, 16, 21, 23, 31, 32, 35, 36 };
+
+	// Effect of one ring by grade 1..6, as a fraction (0.1 is +10%).
+	static readonly int[] EFFECT_PERCENT = { 10, 20, 40, 80, 160, 320 };
+
+	public static int AccessorySkill( int nKind )
+	{
+		if( nKind < 0 )
+		{
+			return -1;
+		}
+		if( nKind < 30 )
+		{
+			return SKILL[nKind % 6];
+		}
+		if( nKind < 100 )
+		{
+			return SKILL[( nKind - 30 ) % SKILL.Length];
+		}
+		return SKILL[nKind % 100 % SKILL.Length];
+	}
+
+	public static double getSkillEffect( int nKind )
+	{
+		int tGrade = DEF.getAccesoryGrade( nKind );
+		tGrade = tGrade < 1 ? 1 : tGrade > EFFECT_PERCENT.Length ? EFFECT_PERCENT.Length : tGrade;
+		return EFFECT_PERCENT[tGrade - 1] / 100.0;
+	}
+
+	public static string getSkillEffectString( int nKind )
+	{
+		return ( (long)System.Math.Round( getSkillEffect( nKind ) * 100 ) ).ToString();
+	}
+
+	/// <summary>
+	/// The description is the pet skill text of the same skill; page_accesory.AccesoryInfoTextMake
+	/// fills its value token and drops the pet token.
+	/// </summary>
+	public static string getSkillText( int nKind )
+	{
+		switch( AccessorySkill( nKind ) )
+		{
+		case 14:	return GLOBAL.PET_SKILL_TEXT_PS1_PET_ATT_WE;
+		case 16:	return GLOBAL.PET_SKILL_TEXT_PS1_PET_CRT_WE;
+		case 21:	return GLOBAL.PET_SKILL_TEXT_PS2_HERO_ATT;
+		case 23:	return GLOBAL.PET_SKILL_TEXT_PS2_HERO_CRT;
+		case 31:	return GLOBAL.PET_SKILL_TEXT_PS3_EMBLE;
+		case 32:	return GLOBAL.PET_SKILL_TEXT_PS3_SHOP_SELL_GOLD;
+		case 35:	return GLOBAL.PET_SKILL_TEXT_PS3_MONSTER_JEWEL;
+		case 36:	return GLOBAL.PET_SKILL_TEXT_PS3_MONSTER_GOLD;
+		}
+		return string.Empty;
+	}
+
+	/// <summary>
+	/// Sum of the rings of skill nSkill worn in the current set. A slot of level 2 doubles its ring;
+	/// the ring pets (skills 51..56) and the shirt, pants and sock of set 4 raise rings of the grade
+	/// and kind their texts name.
+	/// </summary>
+	public static double getAccesoryAbillity( int nSkill )
+	{
+		double tTotal = 0;
+		for( int i = 0; i < DEF.ACCESORY_MAX_SET; i++ )
+		{
+			int tIndex = DEF.getAccesorySetting( i );
+			if( tIndex < 0 )
+			{
+				continue;
+			}
+			int tKind = DEF.AccesoryList( tIndex );
+			if( tKind < 0 || AccessorySkill( tKind ) != nSkill )
+			{
+				continue;
+			}
+			int tGrade = DEF.getAccesoryGrade( tKind );
+			double tUp = 1;
+			if( tGrade >= 3 && nSkill == 32 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3SHOP_RING );
+			if( tGrade >= 3 && nSkill == 35 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3JELWE_RING );
+			if( tGrade >= 3 && nSkill == 21 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3HEROATT_RING );
+			if( tGrade >= 4 && nSkill == 31 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_4EMBLE_RING );
+			if( tGrade >= 5 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_5ALL_RING );
+			if( tGrade >= 6 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_6ALL_RING );
+			if( tGrade >= 5 && ( ( nSkill == 32 && Set4( DEF_COSTUME.SORT.SHIRT ) ) || ( nSkill == 36 && Set4( DEF_COSTUME.SORT.PANTS ) )
+				|| ( nSkill == 35 && Set4( DEF_COSTUME.SORT.SOCK ) ) ) )
+			{
+				tUp += 1;
+			}
+			tTotal += getSkillEffect( tKind ) * ( DEF.getAccesorySlot( i ) == 2 ? 2 : 1 ) * tUp;
+		}
+		return tTotal;
+	}
+
+	static bool Set4( DEF_COSTUME.SORT nSort )
+	{
+		return DEF_COSTUME.LevelElse( nSort, 4 ) >= 0 && DEF_COSTUME.CHECK_SET( nSort, 4 );
+	}
+
+	/// <summary>
+	/// Combining five rings of grade nGrade.
+	/// </summary>
+	public static int getMakeSoul( int nGrade )
+	{
+		return 500 * nGrade * nGrade;
+	}
+
+	public static int getMakeCash( int nGrade )
+	{
+		return 50 * nGrade * nGrade;
+	}
+
+	/// <summary>
+	/// Raising the next slot from level nLevel; each slot already raised at this level costs more.
+	/// </summary>
+	public static int getSlotUPSoul( int nLevel, int nCount )
+	{
+		return nLevel == 0 ? 1000 + 200 * nCount : 5000 + 1000 * nCount;
+	}
+
+	public static int getSlotUPCash( int nLevel, int nCount )
+	{
+		return nLevel == 0 ? 100 + 20 * nCount : 500 + 100 * nCount;
+	}
+}
