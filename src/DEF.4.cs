@@ -83,7 +83,8 @@ public static partial class DEF
 
 		gRankingID = gRankingReward = gPVPUser = string.Empty;
 		gRankingMaxLevel = "0";
-		gRankingLevel = gRankingNowStage = gRankPacket = gMyRank = gPVPWin = gRankBonus = gRankingBeforeBest = gRankingBeforeStage = gRankingItem_No4_Count = 0;
+		gRankingLevel = gRankingNowStage = gRankPacket = gMyRank = gPVPWin = gRankBonus = gRankingBeforeBest = gRankingItem_No4_Count = 0;
+		gRankingBeforeStage = -1;
 		Fill(gRankingItem, 0);
 		Fill(gRankingItem_vip, 0);
 

@@ -24,7 +24,6 @@ public static class Datamanager {
 			gPetInfo[i].SetInfo(i);
 		}
 		DEF_Balancing_SoulMode.Init();
-		DEF_Balancing_Emble.Init();
 	}
 
 	//--------------------------------------------------

@@ -8,22 +8,42 @@ using Xunit;
 // Drives the game through the host's own loop, as a player at the phone would.
 public static class Play
 {
-	static GameServer.Server gServer;
+	public static GameServer.Server Server;
 
 	// A new phone: an empty data folder, the game started from the splash.
 	public static void NewPhone()
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA", Path.Combine(Path.GetTempPath(), "knight-test-" + Guid.NewGuid().ToString("N")));
+		UsePhone(Path.Combine(Path.GetTempPath(), "knight-test-" + Guid.NewGuid().ToString("N")));
 		Restart();
+	}
+
+	// A phone whose player has played before (story and tutorial done), with nSetup applied to the save,
+	// started and taken from the title into the field.
+	public static void ToField(Action nSetup = null)
+	{
+		UsePhone(Path.Combine(Path.GetTempPath(), "knight-test-" + Guid.NewGuid().ToString("N")));
+		DEF.Define();
+		DEF.gPlayCount = 2;
+		DEF.gTutorial = Tutorial.END;
+		if (nSetup != null) nSetup();
+		DEF.SAVE();
+		Restart();
+		Do("wait 12", "tap UI Root/Camera/screen_intro OnClick_Start", "wait 6");
+	}
+
+	static void UsePhone(string nFolder)
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA", nFolder);
+		Player.Reset();
 	}
 
 	// The same phone, the game started again.
 	public static void Restart()
 	{
-		if (gServer == null)
+		if (Server == null)
 		{
-			gServer = GameServer.Server.Start();
-			Environment.SetEnvironmentVariable("GAME_SERVER", gServer.Url);
+			Server = GameServer.Server.Start();
+			Environment.SetEnvironmentVariable("GAME_SERVER", Server.Url);
 		}
 		Player.Reset();
 		Program.Start();
@@ -34,5 +54,10 @@ public static class Play
 		string tOut = "";
 		foreach (string tLine in nLines) tOut += Program.Do(tLine);
 		return tOut;
+	}
+
+	public static string Label(string nPath)
+	{
+		return GameObject.Find(nPath).GetComponent<UILabel>().text;
 	}
 }
