@@ -13,6 +13,9 @@ public static class Program
 {
 	static GameServer.Server gServer;
 
+	// What the main scene holds hidden and the game's code only ever reads as shown or not.
+	static readonly string[] gMainHidden = { "UI Root/screen_game/page_field/tutorial_manager" };
+
 	public static int Main(string[] args)
 	{
 		Start();
@@ -44,8 +47,16 @@ public static class Program
 
 	static void LoadScene(string nName)
 	{
-		if (nName == "main") GameObject.Find("UI Root").GetComponent<RootInit>();
-		else GameObject.Find("UI Root").transform.Find("Camera").Find("screen_grade").GetComponent<screen_grade>();
+		if (nName == "main")
+		{
+			GameObject.Find("UI Root").GetComponent<RootInit>();
+			foreach (string tPath in gMainHidden) GameObject.Find(tPath).SetActive(false);
+		}
+		else
+		{
+			GameObject.Find("UI Root").transform.Find("Camera").Find("screen_grade").GetComponent<screen_grade>();
+			GameObject.Find("UI Root").transform.Find("Camera").Find("Story").gameObject.SetActive(true);
+		}
 	}
 
 	// Runs one command line and gives back what it prints.
