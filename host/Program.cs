@@ -13,8 +13,19 @@ public static class Program
 {
 	static GameServer.Server gServer;
 
-	// What the main scene holds hidden and the game's code only ever reads as shown or not.
-	static readonly string[] gMainHidden = { "UI Root/screen_game/page_field/tutorial_manager" };
+	// What the main scene holds hidden and the game's code does not hide before it reads or shows it.
+	static readonly string[] gMainHidden = { "UI Root/screen_game/page_field/tutorial_manager",
+		"UI Root/screen_game/page_shop/loading", "UI Root/screen_game/page_shop/loading_offerwall",
+		"UI Root/screen_game/page_shop/loading_bonus", "UI Root/screen_game/pop_event/network",
+		"UI Root/Camera/pop_force_update", "UI Root/Camera/pop_alert_update", "UI Root/Camera/pop_push_gift",
+		"UI Root/Camera/MyCheckTimeCheat/alert", "UI Root/Camera/MyCheckTimeCheat/network", "UI Root/Camera/MyCheckTimeCheat/stop",
+		"UI Root/screen_game/page_field/pop_setting/pop/pop_wait", "UI Root/screen_game/page_field/pop_setting/pop/pop_cloud",
+		"UI Root/screen_game/page_field/pop_setting/pop/pop_cloud/pop/pop_need_id",
+		"UI Root/Camera/pop_game_over/pop/loading", "UI Root/Camera/pop_game_over/pop/retry",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/effect_ticket",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/effect_ticket_back" };
+	static readonly string[] gSplashHidden = { "UI Root/Camera/screen_grade/pop_block", "UI Root/Camera/Story/pop_event_end",
+		"UI Root/Camera/Story/pop_load/error" };
 
 	public static int Main(string[] args)
 	{
@@ -56,6 +67,7 @@ public static class Program
 		{
 			GameObject.Find("UI Root").transform.Find("Camera").Find("screen_grade").GetComponent<screen_grade>();
 			GameObject.Find("UI Root").transform.Find("Camera").Find("Story").gameObject.SetActive(true);
+			foreach (string tPath in gSplashHidden) GameObject.Find(tPath).SetActive(false);
 		}
 	}
 
@@ -116,6 +128,7 @@ public static class Program
 				return tStr.ToString();
 			}
 		case "quit":
+			foreach (GameObject tRoot in Player.Roots) Pause(tRoot.transform);
 			if (gServer != null) gServer.Stop();
 			return "";
 		}
@@ -150,6 +163,13 @@ public static class Program
 			tAt = tNext;
 		}
 		return tAt;
+	}
+
+	// The phone pauses the app as it leaves the screen (the game saves then).
+	static void Pause(Transform nAt)
+	{
+		nAt.gameObject.SendMessage("OnApplicationPause", true);
+		for (int i = 0; i < nAt.childCount; i++) Pause(nAt.GetChild(i));
 	}
 
 	static void Show(Transform nAt, int nDepth, StringBuilder nStr)

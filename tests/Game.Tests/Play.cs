@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +12,29 @@ using Xunit;
 public static class Play
 {
 	public static GameServer.Server Server;
+
+	// A restart of the game's process: every static of the game back to its first value.
+	static readonly List<KeyValuePair<FieldInfo, object>> gFirstStatics = new List<KeyValuePair<FieldInfo, object>>();
+
+	static Play()
+	{
+		foreach (Type tType in typeof(DEF).Assembly.GetTypes())
+		{
+			if (tType.ContainsGenericParameters) continue;
+			foreach (FieldInfo tField in tType.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (tField.IsLiteral || tField.IsInitOnly) continue;
+				gFirstStatics.Add(new KeyValuePair<FieldInfo, object>(tField, Copy(tField.GetValue(null))));
+			}
+		}
+	}
+
+	static object Copy(object nValue)
+	{
+		if (nValue is Array tArray) return tArray.Clone();
+		if (nValue is IList && nValue.GetType().IsGenericType) return Activator.CreateInstance(nValue.GetType(), nValue);
+		return nValue;
+	}
 
 	// A new phone: an empty data folder, the game started from the splash.
 	public static void NewPhone()
@@ -34,7 +60,13 @@ public static class Play
 	static void UsePhone(string nFolder)
 	{
 		Environment.SetEnvironmentVariable("GAME_DATA", nFolder);
+		Reboot();
+	}
+
+	static void Reboot()
+	{
 		Player.Reset();
+		foreach (var tFirst in gFirstStatics) tFirst.Key.SetValue(null, Copy(tFirst.Value));
 	}
 
 	// The same phone, the game started again.
@@ -45,7 +77,7 @@ public static class Play
 			Server = GameServer.Server.Start();
 			Environment.SetEnvironmentVariable("GAME_SERVER", Server.Url);
 		}
-		Player.Reset();
+		Reboot();
 		Program.Start();
 	}
 
