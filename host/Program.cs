@@ -23,9 +23,13 @@ public static class Program
 		"UI Root/screen_game/page_field/pop_setting/pop/pop_cloud/pop/pop_need_id",
 		"UI Root/Camera/pop_game_over/pop/loading", "UI Root/Camera/pop_game_over/pop/retry",
 		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/effect_ticket",
-		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/effect_ticket_back" };
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/effect_ticket_back",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/list_1/clear",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/netword_wait",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_select_dungeon_pvp/pop/pop_pvp_load",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_hero_soulweapon/page1/lock" };
 	static readonly string[] gSplashHidden = { "UI Root/Camera/screen_grade/pop_block", "UI Root/Camera/Story/pop_event_end",
-		"UI Root/Camera/Story/pop_load/error" };
+		"UI Root/Camera/Story/pop_load/error", "UI Root/Camera/Story/story/story_first" };
 
 	public static int Main(string[] args)
 	{
@@ -60,8 +64,15 @@ public static class Program
 	{
 		if (nName == "main")
 		{
-			GameObject.Find("UI Root").GetComponent<RootInit>();
+			// The hold buttons that the main scene puts in the row templates (no code makes them).
+			GameObject.Find("UI Root/screen_game/page_pet/Scroll View/Grid/item/up_button/touch").GetComponent<pet_up_button>();
+			GameObject.Find("UI Root/screen_game/pop_jewel/Scroll View/Grid/item/button_count/touch/gage").GetComponent<UISprite>().fillAmount = 0;
+			GameObject.Find("UI Root/screen_game/pop_jewel/Scroll View/Grid/item/button_count/touch").GetComponent<jewel_up_button>();
+			GameObject.Find("UI Root/screen_game/page_upgrade/in_page_upgrade/Scroll View/Grid/item/bt_up/touch").GetComponent<emble_up_button>();
+			// The popups that only the scene's buttons open.
+			GameObject.Find("UI Root/screen_game/pop_info").GetComponent<pop_info>();
 			foreach (string tPath in gMainHidden) GameObject.Find(tPath).SetActive(false);
+			GameObject.Find("UI Root").GetComponent<RootInit>();
 		}
 		else
 		{
@@ -81,7 +92,7 @@ public static class Program
 		case "tap":
 			{
 				int tEnd = PathEnd(tWords);
-				GameObject tObj = GameObject.Find(string.Join(" ", tWords, 1, tEnd - 1));
+				GameObject tObj = Resolve(string.Join(" ", tWords, 1, tEnd - 1));
 				int tCalls = 0;
 				foreach (Component tComp in tObj.GetComponents<Component>())
 				{
@@ -91,7 +102,8 @@ public static class Program
 					object[] tArgs = new object[tParams.Length];
 					for (int i = 0; i < tParams.Length; i++)
 					{
-						tArgs[i] = Convert.ChangeType(tWords[tEnd + 1 + i], tParams[i].ParameterType, CultureInfo.InvariantCulture);
+						Type tType = tParams[i].ParameterType;
+						tArgs[i] = tType.IsEnum ? Enum.Parse(tType, tWords[tEnd + 1 + i]) : Convert.ChangeType(tWords[tEnd + 1 + i], tType, CultureInfo.InvariantCulture);
 					}
 					tMethod.Invoke(tComp, tArgs);
 					tCalls++;
@@ -102,7 +114,7 @@ public static class Program
 		case "type":
 			{
 				int tEnd = PathEnd(tWords);
-				GameObject.Find(string.Join(" ", tWords, 1, tEnd - 1)).GetComponent<UIInput>().value = string.Join(" ", tWords, tEnd, tWords.Length - tEnd);
+				Resolve(string.Join(" ", tWords, 1, tEnd - 1)).GetComponent<UIInput>().value = string.Join(" ", tWords, tEnd, tWords.Length - tEnd);
 				return "";
 			}
 		case "back":
@@ -145,6 +157,13 @@ public static class Program
 		return 2;
 	}
 
+	static GameObject Resolve(string nPath)
+	{
+		Transform tAt = Existing(nPath);
+		return tAt != null ? tAt.gameObject : GameObject.Find(nPath);
+	}
+
+	// A name may end in [N]: the N-th (from 0) of the children that share it, as rows of a list do.
 	static Transform Existing(string nPath)
 	{
 		string[] tNames = nPath.Split('/');
@@ -156,9 +175,13 @@ public static class Program
 		for (int i = 1; i < tNames.Length && tAt != null; i++)
 		{
 			Transform tNext = null;
+			string tName = tNames[i];
+			int tSkip = 0;
+			int tOpen = tName.LastIndexOf('[');
+			if (tName.EndsWith("]") && tOpen > 0 && int.TryParse(tName.Substring(tOpen + 1, tName.Length - tOpen - 2), out tSkip)) tName = tName.Substring(0, tOpen);
 			for (int k = 0; k < tAt.childCount; k++)
 			{
-				if (tAt.GetChild(k).name == tNames[i]) { tNext = tAt.GetChild(k); break; }
+				if (tAt.GetChild(k).name == tName && tSkip-- == 0) { tNext = tAt.GetChild(k); break; }
 			}
 			tAt = tNext;
 		}

@@ -55,21 +55,22 @@ public static partial class DEF
 		gAccesory[nIndex] = nKind;
 	}
 
-	// Kinds 0..29 hold six per grade (grade = kind / 6 + 1); 30..37 and the 500+ package rings are grade 6.
+	// Kinds 0..29 hold five per grade (grade = kind / 5 + 1, as pop_info_accesory reads them; 16 and 17 are
+	// the 4-star rings the costume texts name); 30..37 (the 6-star rerolls) and the 500+ package rings are grade 6.
 	public static int getAccesoryGrade(int nKind)
 	{
 		if(nKind < 0)	return 0;
 		if(nKind >= 30)	return 6;
-		return nKind / 6 + 1;
+		return nKind / 5 + 1;
 	}
 
 	// A draw of tier n gives an accessory of grade n + 1 (combining five of grade n gives grade n + 1).
 	public static int AccesoryGetFromGatcha(int nTier)
 	{
 		int tGrade = nTier + 1;
-		if(tGrade >= 6)	return 30 + Random.Range(0, 8);
+		if(tGrade > 6)	return 30 + Random.Range(0, 8);
 		if(tGrade < 1)	tGrade = 1;
-		return (tGrade - 1) * 6 + Random.Range(0, 6);
+		return (tGrade - 1) * 5 + Random.Range(0, 5);
 	}
 
 	public static int getAccesorySetting(int nSlot)
@@ -431,7 +432,7 @@ public static partial class DEF
 	public static int			gEvent				= -1;
 	public static int			gEventIndex, EventCount;
 	public static int[]			gMissionFinish		= new int[DEF_MISSION.COUNT];
-	public static string		gGift				= string.Empty;
+	public static string		gGift				= string.Empty;	// the push gift this start was opened with; not saved
 	public static string		gGiftList			= string.Empty;
 	public static int			gEVENTBuyCount, gEVENTRewardCount, gEventVideoCount, gMissionLv16, gMissionManager, gPushGiftCount;
 	public static int			gMonthPackageCash, gMonthPackageRuby, gMonthPackageSoul, gPackageMonth;

@@ -45,11 +45,12 @@ public static partial class DEF
 	}
 
 	/// <summary>
-	/// Seconds left as "hh:mm:ss"; null once nothing is left.
+	/// Seconds left as "hh:mm:ss", a day or more as "Day-N" (whole days); null once nothing is left.
 	/// </summary>
 	public static string GetIngTimeFormat(long nSecond)
 	{
 		if(nSecond <= 0L) return null;
+		if(nSecond >= 86400L) return "Day-" + nSecond / 86400L;
 		return string.Format("{0:00}:{1:00}:{2:00}", nSecond / 3600L, nSecond / 60L % 60L, nSecond % 60L);
 	}
 

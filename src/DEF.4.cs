@@ -66,7 +66,8 @@ public static partial class DEF
 		gSoulCashGatcha = gSoulSoulGatcha = gSoulStoneGatcha = gSoulItemPlus = gSoulItemPlusBless = 0;
 		gSoulItemBase = gTotalSoul = 0;
 		gBestSword = gAutoWeapon = gWeaponUpCount = gVIPSoul = 0;
-		gDungeonSoulFocus = gDungeonSoulBestRecord = gAutoDungeonSoul = 0;
+		gDungeonSoulFocus = -1;
+		gDungeonSoulBestRecord = gAutoDungeonSoul = 0;
 		for(int i = 0; i < gDungeonSoulGage.Length; i++)
 		{
 			gDungeonSoulGage[i] = gDungeonSoulRewardSort[i] = 0;
@@ -261,7 +262,6 @@ public static partial class DEF
 		V(nSave, nOut, "gEventIndex", ref gEventIndex);
 		V(nSave, nOut, "EventCount", ref EventCount);
 		A(nSave, nOut, "gMissionFinish", gMissionFinish);
-		V(nSave, nOut, "gGift", ref gGift);
 		V(nSave, nOut, "gGiftList", ref gGiftList);
 		V(nSave, nOut, "gEVENTBuyCount", ref gEVENTBuyCount);
 		V(nSave, nOut, "gEVENTRewardCount", ref gEVENTRewardCount);

@@ -216,8 +216,11 @@ public static partial class DEF
 			if(tSave.TryGetValue("gEmbleNackace", out tNacklace)) DEF_Balancing_Emble.LoadData(tNacklace);
 			LoadRules(tSave);
 		}
+		DEF_DEVICE.Load();
 		string tDevice = EncryptedPlayerPrefs.GetString("gDevice");
 		if(tDevice.Length > 0) StateFromText(gDeviceNames, JsonMapper.ToObject<Dictionary<string, string>>(tDevice));
+		DEF_Balancing_Monster.m_Stage = -1;
+		DEF_Balancing.AllDataRefresh();
 	}
 
 	public static void Define()

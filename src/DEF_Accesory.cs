@@ -1,7 +1,7 @@
 /// <summary>
 /// Ring (accessory) rules. A ring kind carries its grade (DEF.getAccesoryGrade) and its skill:
-/// kinds 0..29 are six per grade with the six first skills in turn, 30..37 are the eight skills of
-/// grade 6, and the package kinds 5xx carry the skill index in their last digits (505 to 507 are the
+/// kinds below 100 take the eight skills in turn (kind % 8, as pop_info_accesory draws them: 16 and 17
+/// are the sword and mace rings), and the package kinds 5xx carry the skill index in their last digits (505 to 507 are the
 /// shop, material and monster-gold rings). The skill ids are the pet skill ids they share.
 /// </summary>
 public class DEF_Accesory
@@ -17,13 +17,9 @@ public class DEF_Accesory
 		{
 			return -1;
 		}
-		if( nKind < 30 )
-		{
-			return SKILL[nKind % 6];
-		}
 		if( nKind < 100 )
 		{
-			return SKILL[( nKind - 30 ) % SKILL.Length];
+			return SKILL[nKind % SKILL.Length];
 		}
 		return SKILL[nKind % 100 % SKILL.Length];
 	}

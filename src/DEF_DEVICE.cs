@@ -26,6 +26,13 @@ public static class DEF_DEVICE {
 	public static string gTEL;
 
 	static DEF_DEVICE() {
+		Load();
+	}
+
+	/// <summary>
+	/// Read again with the phone's other values at each start (DEF.LOAD_DATA).
+	/// </summary>
+	public static void Load() {
 		MAKE_ID = PlayerPrefs.GetString("MAKE_ID", string.Empty);
 		if(MAKE_ID.Length == 0) {
 			MAKE_ID = "010" + new System.Random().Next(10000000, 100000000).ToString();

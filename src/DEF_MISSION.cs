@@ -14,11 +14,15 @@ public static class DEF_MISSION {
 	static readonly long[]	gReward	= { 100, 100, 100, 100, 100, 100, 300, 500, 700, 1000, 1500, 2000 };
 
 	static int[]			gCount;
+	static string			gStored;
 	static StringBuilder	m_TempStr = new StringBuilder();
 
+	// Read again whenever the stored value is not the one last read (another phone's PlayerPrefs).
 	static int[] Count {
 		get {
-			if(gCount == null) {
+			string tStored = UnityEngine.PlayerPrefs.GetString("gMission", string.Empty);
+			if(gCount == null || tStored != gStored) {
+				gStored = tStored;
 				gCount = new int[COUNT];
 				string[] tSplit = EncryptedPlayerPrefs.GetString("gMission").Split('/');
 				for(int i = 0; i < COUNT && i < tSplit.Length; i++) {

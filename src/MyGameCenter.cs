@@ -390,7 +390,7 @@ public class MyGameCenter : MonoBehaviour
 			bool bFlag = false;
 			if( DEF_DEVICE.gPackage.Equals("com.velmebex.tstorecashknight") || DEF_DEVICE.gPackage.Equals("com.velmebex.freecashknight") )
 			{
-				if( nBoard == "CgkI59izi8gSEAIQIQ" || nBoard == "CgkI59izi8gSEAIQJQ" || nBoard == "CgkI59izi8gSEAIQJg" || nBoard == "CgkI59izi8gSEAIQJw" )
+				if( nBoard == "YOUR_LEADERBOARD_ID" || nBoard == "LEADERBOARD_TOTAL_SOUL_ID" || nBoard == "LEADERBOARD_DUNGEON1_ID" || nBoard == "LEADERBOARD_RESET_COUNT_ID" )
 				{
 					bFlag = true;
 				}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // The main scene's start (the save is already loaded by Story.Init in the splash): makes the parts that run on their own, calls the Init of each
-// screen that nothing else calls, and passes the phone's back key on to DEF.gBACKKEY.
+// screen that nothing else calls, and passes the phone's back key on to DEF.gBACKKEY (one no screen took opens the quit dialog).
 public class RootInit : MonoBehaviour
 {
 	public static string	LANGUAGE = "English";
@@ -12,6 +12,8 @@ public class RootInit : MonoBehaviour
 	public static bool		m_Cheat = false;
 	public static bool		gLoadBlock = false;
 	public static int		gSuperclayBanner = 0;
+
+	pop_game_over			m_POPGameOver;
 
 	void Awake()
 	{
@@ -37,11 +39,29 @@ public class RootInit : MonoBehaviour
 		tGame.Find("pop_jewel").GetComponent<pop_jewel>().Init();
 		tGame.Find("pop_skill").GetComponent<pop_skill>().Init();
 		tGame.Find("pop_event").GetComponent<pop_event>().Init();
+		// The loading step: the pages Init parked off screen fill their lists, then hide.
+		tGame.Find("page_guard").GetComponent<page_guard>().Load();
+		tGame.Find("page_guard").GetComponent<page_guard>().LoadEnd();
+		tGame.Find("page_upgrade").GetComponent<page_upgrade>().Load();
+		tGame.Find("page_upgrade").GetComponent<page_upgrade>().LoadEnd();
+		tGame.Find("pop_skill").GetComponent<pop_skill>().Load();
+		tGame.Find("pop_skill").GetComponent<pop_skill>().LoadEnd();
 		tIntro.Init();
+		m_POPGameOver = tRoot.Find("Camera").Find("pop_game_over").GetComponent<pop_game_over>();
 	}
 
 	void Update()
 	{
 		DEF.gBACKKEY = Input.GetKeyDown(KeyCode.Escape);
+	}
+
+	// A back key that no open screen took asks whether to quit.
+	void LateUpdate()
+	{
+		if(DEF.gBACKKEY)
+		{
+			DEF.gBACKKEY = false;
+			m_POPGameOver.Open();
+		}
 	}
 }

@@ -15,6 +15,7 @@ public class RootUI : MonoBehaviour
 	private ScottGarland.BigInteger m_ShowCoin = -1;
 	private ScottGarland.BigInteger m_ShowEmble = -1;
 	private long m_ShowCash = -1;
+	private page_pet m_PagePet;
 
 	void Awake()
 	{
@@ -22,6 +23,7 @@ public class RootUI : MonoBehaviour
 		m_UICoin = transform.Find("coin").GetComponent<UILabel>();
 		m_UICash = transform.Find("cash").GetComponent<UILabel>();
 		m_UIEmble = transform.Find("emble").GetComponent<UILabel>();
+		m_PagePet = GameObject.Find("UI Root").transform.Find("screen_game").Find("page_pet").GetComponent<page_pet>();
 		gameObject.SetActive(false);
 	}
 
@@ -42,5 +44,7 @@ public class RootUI : MonoBehaviour
 			m_ShowEmble = DEF.Emble;
 			m_UIEmble.text = DEF_String.ShowShort(m_ShowEmble.ToString());
 		}
+		// The pet-stone offer's timer (and its free refresh when run out) while the pet page shows.
+		if(m_PagePet.gameObject.activeSelf)	m_PagePet.RefreshCheck();
 	}
 }

@@ -8,7 +8,8 @@ using System.Text;
 /// the field mission it taught. While a step from 2 on is open DEF.gTutorial holds its number, so
 /// page_field.StartGame can reopen step 8 after a restart; step 1 keeps 1, which the title and the
 /// village read as the first run. An ended step leaves END, and the game starts in the village.
-/// OnClick_Close skips to the end, still doing what the skipped lines would have done.
+/// The field holds its fight while a step is open. OnClick_Close skips ahead, still doing what the
+/// skipped lines would have done.
 /// </summary>
 public class Tutorial : MonoBehaviour
 {
@@ -24,6 +25,7 @@ public class Tutorial : MonoBehaviour
 	private page_field m_PageField = null;
 	private page_village m_PageVillage = null;
 	private screen_intro m_PageIntro = null;
+	private GameObject m_StoryManager = null;
 	private StringBuilder m_TempStr = new StringBuilder();
 
 	/// <summary>
@@ -40,6 +42,7 @@ public class Tutorial : MonoBehaviour
 			OnClick_Close();
 		}
 		gameObject.SetActive(true);
+		m_StoryManager.SetActive(true);
 		if(m_PageField == null)
 		{
 			m_PageField = GameObject.Find("UI Root").transform.Find("screen_game").Find("page_field").GetComponent<page_field>();
@@ -77,18 +80,16 @@ public class Tutorial : MonoBehaviour
 		DoPage();
 	}
 
+	/// <summary>
+	/// Runs the remaining lines at once; in step 1 it stops at the move into the village.
+	/// </summary>
 	public void OnClick_Close()
 	{
-		if(m_Step == 0 || MovingToVillage)
+		int tStep = m_Step;
+		while(m_Step != 0 && m_Step == tStep && MovingToVillage == false)
 		{
-			return;
+			OnClick_Next();
 		}
-		while(m_Page < PAGE[m_Step])
-		{
-			m_Page++;
-			DoPage();
-		}
-		End();
 	}
 
 	/// <summary>
@@ -100,9 +101,15 @@ public class Tutorial : MonoBehaviour
 		get { return m_Step == 1 && m_Page >= 6 && m_PageIntro.gameObject.activeSelf; }
 	}
 
+	/// <summary>
+	/// The manager who reads the lines stands on the field (page_field/tutorial_manager) only while a
+	/// step is open, and page_field holds its attacks while it does.
+	/// </summary>
 	void Awake()
 	{
 		m_UIText = transform.Find("text").GetComponent<I2.Loc.Localize>();
+		m_StoryManager = GameObject.Find("UI Root").transform.Find("screen_game").Find("page_field").Find("tutorial_manager").gameObject;
+		m_StoryManager.SetActive(false);
 	}
 
 	/// <summary>
@@ -158,13 +165,15 @@ public class Tutorial : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Steps 2 to 8 end on their mission (step 1 set its own on the way); step 9 ends the tutorial.
+	/// Steps 2 to 8 end on their mission (step 1 set its own on the way); step 9 ends the tutorial
+	/// with the manager on the field.
 	/// </summary>
 	private void End()
 	{
 		int tStep = m_Step;
 		m_Step = 0;
 		gameObject.SetActive(false);
+		m_StoryManager.SetActive(false);
 		DEF.gTutorial = END;
 		if(tStep == 1)
 		{
@@ -174,6 +183,10 @@ public class Tutorial : MonoBehaviour
 		else if(tStep < 9)
 		{
 			m_PageField.Tutorial_SetEvent(tStep);
+		}
+		else
+		{
+			m_PageField.RefreshManager();
 		}
 		DEF.SAVE();
 	}

@@ -25,7 +25,7 @@ public class dungeon_3 : MonoBehaviour
 	private BigInteger m_HeroHP = 0;
 	private BigInteger m_HeroMaxHP = 0;
 	private BigInteger m_Gold = 0;
-	private bool m_HitShow = false;
+	private bool m_HitLast = false;
 	private float m_MonsterAttackFrame = 0f;
 	private float m_AutoFrame = 0f;
 	private bool m_Out = false;
@@ -78,7 +78,7 @@ public class dungeon_3 : MonoBehaviour
 		m_HeroSpine.state.SetAnimation(0, "wait", true);
 		m_Gold = 0;
 		m_UIReward.text = "0";
-		m_HitShow = false;
+		m_HitLast = false;
 		m_MonsterAttackFrame = 0f;
 		m_AutoFrame = 0f;
 		gStart = true;
@@ -94,12 +94,12 @@ public class dungeon_3 : MonoBehaviour
 
 		// page_field raises GetDamageEnd when a hero swing lands on the boss; each rise is one hit.
 		bool tHit = m_PageField.GetDamageEnd;
-		if(tHit && m_HitShow == false)
+		if(tHit && m_HitLast == false)
 		{
 			m_Gold += DEF_Balancing_Monster.getMonsterGold;
 			m_UIReward.text = DEF_String.ShowShort(m_Gold.ToString());
 		}
-		m_HitShow = tHit;
+		m_HitLast = tHit;
 
 		BigInteger tATT = DEF_Balancing_Monster.getDungeon1_ATT(DEF.gDungeon3Count);
 		m_MonsterAttackFrame += Time.deltaTime;

@@ -369,12 +369,14 @@ public class page_hero : MonoBehaviour
 	public void OnClick_AutoOn()
 	{
 		// Turning auto off needs no confirmation; only the two buttons swap.
+		DEF.gAutoWeapon = 0;
 		m_UIAutoOn.gameObject.SetActive (false);
 		m_UIAutoOff.gameObject.SetActive (true);
 	}
 
 	public void OnClick_AutoOK()
 	{
+		DEF.gAutoWeapon = 1;
 		m_UIAutoOn.gameObject.SetActive (true);
 		m_UIAutoOff.gameObject.SetActive (false);
 		m_POPAuto.OnClick_Close ();

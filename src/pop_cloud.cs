@@ -128,9 +128,12 @@ public class pop_cloud : MonoBehaviour {
 	
 	#region CLOUD LOAD
 	/// <summary>
-	/// Empty: load mode has no setup of its own.
+	/// Opens the popup in load mode: the same checks as save mode (login, same account).
 	/// </summary>
 	public void OpenCloudLoad(){
+		OpenCloudSave ();
+		m_UISave.gameObject.SetActive (false);
+		m_UILoad.gameObject.SetActive (true);
 	}
 
 	public void OnClick_Load(){

@@ -590,6 +590,11 @@ public class pop_select_dungeon : UnityEngine.MonoBehaviour
     /// </summary>
     public void RefreshRewardIcon()
     {
+        if (DEF.gDungeonSoulFocus < 0)
+        {
+            return;
+        }
+
         int tGage = DEF.gDungeonSoulGage[DEF.gDungeonSoulFocus];
 
         int tStoneLevel = DEF.gDungeonSoulRewardLevel[DEF.gDungeonSoulFocus];

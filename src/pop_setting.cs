@@ -193,10 +193,9 @@ public class pop_setting : MonoBehaviour
 		if (m_UIPOPLoading.gameObject.activeSelf) return;
 
 		// A backup is started only when a ranking ID exists.
-		if(DEF.gRankingID.Length>0)
+		if(DEF.gRankingID.Length>0 && MyCloud.BackUpData())
 		{
-			MyCloud.BackUpData();
-			m_POPSendEmpty.Play();
+			m_POPSendComplete.Play();
 		}
 		else
 		{

@@ -40,6 +40,7 @@ public class pop_shop_free_vip : MonoBehaviour
         gSort = nSort;
         
 		gameObject.SetActive(true);
+		m_UIPOP.Play();
         // Cleared after activation so a flag left over from an earlier purchase doesn't close the
         // new pop-up at once.
         m_Close = false;

@@ -234,14 +234,28 @@ public class pop_soul_gradeup : MonoBehaviour
 
 	public void OnClick_Tip1()
 	{
+		ShowTip(1);
 	}
 	
 	public void OnClick_Tip2()
 	{
+		ShowTip(2);
 	}
 	
 	public void OnClick_Tip3()
 	{
+		ShowTip(3);
+	}
+
+	// One tip at a time: 1 what the card still lacks, 2 pick a material card, 3 ready to grade up.
+	private void ShowTip(int nTip)
+	{
+		m_UITip1.gameObject.SetActive(nTip == 1);
+		m_UITip2.gameObject.SetActive(nTip == 2);
+		m_UITip3.gameObject.SetActive(nTip == 3);
+		m_UITipButton1.color = nTip == 1 ? UG.COLOR(255, 255, 255) : UG.COLOR(158, 158, 158);
+		m_UITipButton2.color = nTip == 2 ? UG.COLOR(255, 255, 255) : UG.COLOR(158, 158, 158);
+		m_UITipButton3.color = nTip == 3 ? UG.COLOR(255, 255, 255) : UG.COLOR(158, 158, 158);
 	}
 	
 	public void OnClick_UP()

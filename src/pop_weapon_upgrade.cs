@@ -413,6 +413,7 @@ public class pop_weapon_upgrade : MonoBehaviour {
 		m_UICash.text = DEF_String.ShowShort( m_Cash.ToString());
 
 		m_Coin = DEF_Balancing_Weapon.getWeapon_UpGold(m_Weapon);	
+		m_UICoin.text = DEF_String.ShowShort(m_Coin.ToString());
 		
 		m_UICoin.gameObject.SetActive(true);
 		

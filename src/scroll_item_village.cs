@@ -31,6 +31,7 @@ public class scroll_item_village : MonoBehaviour {
 	// --------------------------------------------------------------------------------------
 	// Reference
 	private page_village	m_PageVillage	= null;
+	private pop_village_cash	m_POPCash	= null;
 	// --------------------------------------------------------------------------------------
 	private string		m_BuildingName;
 	// --------------------------------------------------------------------------------------
@@ -65,6 +66,7 @@ public class scroll_item_village : MonoBehaviour {
 		// ------------
 		m_POP = GameObject.Find("UI Root").transform.Find("Camera").Find("pop").GetComponent<pop>();
 		m_PageVillage = GameObject.Find("UI Root").transform.Find("screen_game").Find("page_village").GetComponent<page_village>();
+		m_POPCash = m_PageVillage.transform.Find("pop_village_cash").GetComponent<pop_village_cash>();
 		m_UIBuilding = transform.Find("building").GetComponent<UISprite>();
 		m_UINameText = transform.Find("name").GetComponent<UILabel>();
 		m_UIGetGold = transform.Find("get_gold").GetComponent<UILabel>();
@@ -90,12 +92,27 @@ public class scroll_item_village : MonoBehaviour {
 		m_CheckFrame	= 1.0f;
 	}
 	
+	/// <summary>
+	/// A tap on a built shop whose timer never ran (the first one, opened with the village) starts
+	/// its sale once; each sale then restarts the timer in UpdateGage.
+	/// </summary>
 	public void OnClick_Once()
 	{
+		if( m_Once == false && DEF.VillageBuildingLevel(m_Index) > 0 && DEF.GetBuildingTime(m_Index) == 0 ) {
+			m_Once	= true;
+			DEF.SetBuildingTime( m_Index, DEF.GetSystemTime() );
+			DEF.SAVE();
+		}
 	}
 	
+	/// <summary>
+	/// Offers to finish the running timer at once for gems (pop_village_cash).
+	/// </summary>
 	public void OnClick_SaveOnce()
 	{
+		if( DEF.GetBuildingTime(m_Index) > 0 ) {
+			m_POPCash.Open( m_Index );
+		}
 	}
 	
 	/// <summary>

@@ -53,7 +53,10 @@ public class village_up_button : MonoBehaviour {
 		// up. Update and OnPress use these, so Init must run first.
 		m_Scroll = transform.parent.transform.parent.GetComponent<scroll_item_village> ();
 
+		// The row starts as the scene holds it: gauge empty and hidden, auto off.
+		m_UIGage.fillAmount = 0f;
 		m_UIGage.gameObject.SetActive (false);
+		OnClick_AutoOff ();
 	}
 
 	//-----------------------------------------------

@@ -14,7 +14,7 @@ namespace GameServer
 		static readonly DateTime gEpoch = new DateTime(2000, 1, 1);
 		readonly Dictionary<int, List<Entry>> m_Rounds = new Dictionary<int, List<Entry>>();
 
-		static int Round { get { return (int)(DateTime.Today - gEpoch).TotalDays; } }
+		int Round { get { return (int)(Today - gEpoch).TotalDays; } }
 		static long RoundEnd(int nRound) { return new DateTimeOffset(gEpoch.AddDays(nRound + 1)).ToUnixTimeMilliseconds(); }
 
 		List<Entry> Entries(int nRound)

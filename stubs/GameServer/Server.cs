@@ -25,6 +25,8 @@ namespace GameServer
 		public Gift EventGift, EventVideoGift;								// ranking-ID gift event: day gift, video bonus
 		public HashSet<string> Cheaters = new HashSet<string>();			// phones the cheat log has marked
 		public List<string> Log = new List<string>();						// purchase logs, recovery mails
+		public long Ahead;													// ms the server's clock runs ahead of this machine's (a test moves the day on)
+		public int NewestCode, OldestCode;									// set: the store's newest version, the oldest one still allowed to play
 
 		HttpListener m_Listener;
 		NameValueCollection m_Form;
@@ -94,8 +96,9 @@ namespace GameServer
 
 		string F(string nName) { return m_Form[nName] ?? string.Empty; }
 		int I(string nName) { int t; return int.TryParse(F(nName), out t) ? t : 0; }
-		static long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); } }
-		static long DayBase { get { return new DateTimeOffset(DateTime.Today).ToUnixTimeMilliseconds(); } }
+		long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + Ahead; } }
+		DateTime Today { get { return DateTime.Now.AddMilliseconds(Ahead).Date; } }
+		long DayBase { get { return new DateTimeOffset(Today).ToUnixTimeMilliseconds(); } }
 
 		Account A(string nId)
 		{
@@ -109,7 +112,7 @@ namespace GameServer
 			string tId = F("id"), tRank = F("rankid");
 			switch (nPage)
 			{
-			case "sc_version5": return Version(I("version"));
+			case "sc_version5": return "OK#" + Code(Math.Max(I("version"), OldestCode)) + "#-#" + Code(Math.Max(I("version"), NewestCode)) + "#" + Now + "#";
 			case "sc_servertime": return Now.ToString();
 			case "sc_servertime_daybase": return DayBase.ToString();
 			case "sc_admin_checkstop_ver2": return Maintenance != null ? "stop$" + Maintenance : "ok";
@@ -161,10 +164,9 @@ namespace GameServer
 		}
 
 		// '#' fields: 1-2 forced update code and name, 4-5 current code and name, 6 server time, 7 cafe; no switches.
-		static string Version(int nCode)
+		static string Code(int nCode)
 		{
-			string tName = nCode / 100 + "." + (nCode % 100).ToString("000");
-			return "OK#" + nCode + "#" + tName + "#-#" + nCode + "#" + tName + "#" + Now + "#";
+			return nCode + "#" + nCode / 100 + "." + (nCode % 100).ToString("000");
 		}
 
 		string MakeID(string nId, string nTel)

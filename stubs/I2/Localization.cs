@@ -25,7 +25,13 @@ namespace I2.Loc
 	public static class LocalizationManager
 	{
 		public static List<LanguageSource> Sources = new List<LanguageSource> { new LanguageSource() };
-		public static string CurrentLanguage = "English";
+		static string gLanguage;
+		// As I2 starts: the phone's language, until the game sets another.
+		public static string CurrentLanguage
+		{
+			get { return gLanguage ?? (Application.systemLanguage == SystemLanguage.Korean ? "Korean" : "English"); }
+			set { gLanguage = value; }
+		}
 		public static bool IsRight2Left { get; set; }
 
 		public static string GetTermTranslation(string Term, bool FixForRTL = true, int maxLineLengthForRTL = 0, bool ignoreRTLnumbers = true, bool applyParameters = false, GameObject localParametersRoot = null, string overrideLanguage = null)

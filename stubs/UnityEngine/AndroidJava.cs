@@ -5,6 +5,7 @@ namespace UnityEngine
 {
 	public class AndroidJavaObject
 	{
+		public static bool ClockChanged;	// only tests set it: the phone reports that its clock was changed
 		readonly string m_ClassName;
 
 		public AndroidJavaObject(string nClassName) { m_ClassName = nClassName; }
@@ -23,7 +24,7 @@ namespace UnityEngine
 			switch (nMethod)
 			{
 				case "IAP_BuyItem": Billing.Store.Buy(tArg); break;
-				case "CheckTimeChange": Player.Post("MyCheckTimeCheat", "CheckTimeCheat", "UNCHANGED"); break;
+				case "CheckTimeChange": Player.Post("MyCheckTimeCheat", "CheckTimeCheat", ClockChanged ? "CHEAT" : "UNCHANGED"); break;
 			}
 		}
 

@@ -85,8 +85,9 @@ namespace UnityEngine
 			foreach (var tC in m_Components)
 				if (nType.IsInstanceOfType(tC) && !tC.m_Destroyed) return tC;
 			if (nType.IsAbstract || nType.IsInterface || !typeof(Component).IsAssignableFrom(nType)) return null;
+			// motion_button.Play is a shown button's press bounce, not a show.
 			bool tHide = m_MadeBlank && nType.Assembly != typeof(GameObject).Assembly && m_Components.TrueForAll(c => c.GetType().Assembly == typeof(GameObject).Assembly)
-				&& Array.Exists(new[] { "Open", "OnClick_Open", "Play" }, n => nType.GetMember(n, MemberTypes.Method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).Length > 0);
+				&& nType.Name != "motion_button" && Array.Exists(new[] { "Open", "OnClick_Open", "Play" }, n => nType.GetMember(n, MemberTypes.Method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).Length > 0);
 			if (tHide) SetActive(false);
 			return AddComponent(nType);
 		}
