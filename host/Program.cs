@@ -71,6 +71,8 @@ public static class Program
 			GameObject.Find("UI Root/screen_game/page_upgrade/in_page_upgrade/Scroll View/Grid/item/bt_up/touch").GetComponent<emble_up_button>();
 			// The popups that only the scene's buttons open.
 			GameObject.Find("UI Root/screen_game/pop_info").GetComponent<pop_info>();
+			GameObject.Find("UI Root/screen_game/page_field/pop_relics").GetComponent<pop_relics>();
+			GameObject.Find("UI Root/screen_game/page_field/pop_select_dungeon/pop_buy_ticket").GetComponent<pop_buy_ticket>();
 			foreach (string tPath in gMainHidden) GameObject.Find(tPath).SetActive(false);
 			GameObject.Find("UI Root").GetComponent<RootInit>();
 		}

@@ -25,6 +25,7 @@ namespace UnityEngine
 			{
 				case "IAP_BuyItem": Billing.Store.Buy(tArg); break;
 				case "CheckTimeChange": Player.Post("MyCheckTimeCheat", "CheckTimeCheat", ClockChanged ? "CHEAT" : "UNCHANGED"); break;
+				case "RestartGame": Application.Quit(); break;	// the app is ended (not paused) and started anew
 			}
 		}
 

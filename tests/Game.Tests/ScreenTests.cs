@@ -44,7 +44,7 @@ public class ScreenTests
 	{
 		const string RANK = "UI Root/screen_game/pop_ranking";
 		string tId = "top" + Guid.NewGuid().ToString("N").Substring(0, 6);
-		Play.ToField(() => { DEF.gRankingID = tId; DEF.gHeroMonsterKillCount = 5000000; DEF.gNewBestStage = 1; });
+		Play.ToField(() => { DEF.gRankingID = tId; DEF.gHeroMonsterKillCount = 100000; DEF.gNewBestStage = 1; });
 		Play.Do("tap " + RANK + " Open", "wait 2");
 		Transform tGrid = GameObject.Find(RANK + "/pop/top_list/Scroll View/Grid").transform;
 		UILabel tFirst = tGrid.GetChild(1).Find("name").GetComponent<UILabel>();

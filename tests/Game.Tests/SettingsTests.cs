@@ -15,6 +15,15 @@ public class SettingsTests
 
 	static bool Shown(string nPath) { return GameObject.Find(nPath).activeInHierarchy; }
 
+	// A server of the test's own (given back: the shared one again).
+	internal static GameServer.Server OwnServer(GameServer.Server nBack = null)
+	{
+		GameServer.Server tShared = Play.Server ?? GameServer.Server.Start();
+		if (nBack == null) Play.Server = GameServer.Server.Start(); else { Play.Server.Stop(); Play.Server = nBack; }
+		Environment.SetEnvironmentVariable("GAME_SERVER", Play.Server.Url);
+		return tShared;
+	}
+
 	// A rebirth at stage nStage (sword +10) from the upgrade page; gives the emblems it paid.
 	static ScottGarland.BigInteger Rebirth(string nButton, int nStage)
 	{
@@ -66,22 +75,27 @@ public class SettingsTests
 	[Fact]
 	public void CloudSaveAndLoadGoThroughTheSignedInAccount()
 	{
-		MyGameCenter.gLogin = false;	// a new start signs in again
-		Play.ToField(() => { DEF.gRankingID = "cloudy"; DEF.Cash = 300; DEF.gHeroMonsterKillCount = 200; });
-		Play.Do("tap " + SET + " Open", "tap " + CLOUD + " OpenCloudSave", "tap " + CLOUD + " OnClick_Save", "wait 1");
-		Assert.True(Shown(CLOUD + "/pop/save_success"));
-		Play.Do("tap " + CLOUD + " OnClick_Save_Cancel");
-		DEF.UseCash(-300);
-		DEF.gHeroMonsterKillCount = 0;
-		Play.Do("tap " + CLOUD + " OpenCloudLoad");
-		Assert.True(Shown(CLOUD + "/pop/load") && !Shown(CLOUD + "/pop/save"));
-		Play.Do("tap " + CLOUD + " OnClick_Load", "wait 1");
-		Assert.True(Shown(CLOUD + "/pop/load_success"));
-		Assert.Equal(300, DEF.Cash);
-		Play.Restart();
-		Play.Do("wait 12");
-		Assert.Equal(300, DEF.Cash);
-		Assert.Equal(41, DEF.STAGE);
+		GameServer.Server tShared = OwnServer();	// every later phone of this Google account would be offered the save
+		try
+		{
+			Play.ToField(() => { DEF.gRankingID = "cloudy"; DEF.Cash = 300; DEF.gHeroMonsterKillCount = 200; });
+			Play.Do("tap " + SET + " Open", "tap " + CLOUD + " OpenCloudSave", "tap " + CLOUD + " OnClick_Save", "wait 1");
+			Assert.True(Shown(CLOUD + "/pop/save_success"));
+			Play.Do("tap " + CLOUD + " OnClick_Save_Cancel");
+			DEF.UseCash(-300);
+			DEF.gHeroMonsterKillCount = 0;
+			Play.Do("tap " + CLOUD + " OpenCloudLoad");
+			Assert.True(Shown(CLOUD + "/pop/load") && !Shown(CLOUD + "/pop/save"));
+			Play.Do("tap " + CLOUD + " OnClick_Load", "wait 1");
+			Assert.True(Shown(CLOUD + "/pop/load_success"));
+			Assert.Equal(300, DEF.Cash);
+			Play.Do("tap " + CLOUD + " OnClick_Restart");
+			Play.Restart();
+			Play.Do("wait 12");
+			Assert.Equal(300, DEF.Cash);
+			Assert.Equal(41, DEF.STAGE);
+		}
+		finally { OwnServer(tShared); }
 	}
 
 	[Fact]
@@ -127,6 +141,8 @@ public class SettingsTests
 		Assert.Equal("recovery_saver", DEF.gLog);
 		Play.Do("tap " + REC + " Close", "tap " + SET + " Close", "tap " + SET + " Open", "tap " + REC + " Open", "wait 1");
 		Assert.True(Shown(REC + "/pop/load_success"));
+		Play.Do("tap " + REC + " OnClick_Restart");
+		Assert.True(Player.QuitRequested);
 		Play.Restart();
 		Play.Do("wait 12");
 		Assert.Equal(4321, DEF.Cash);

@@ -20,11 +20,10 @@ public class SoulDungeonTests
 	static GameObject Item(string nGrid, int nIndex) { return GameObject.Find(nGrid).transform.GetChild(nIndex + 1).gameObject; }
 	static struct_soulmode_weapon Sword { get { return DEF.GetFocusSoulWeapon(DEF.SoulWeapon.SWORD); } }
 
-	// A touch on the nIndex-th card of a list (the clones follow the hidden template).
-	static void Tap(string nGrid, int nIndex, string nMethod)
+	// A touch on the nIndex-th card of a list.
+	static void Tap(string nGrid, int nIndex, string nMethod, string nRow = "icon(Clone)")
 	{
-		foreach (MonoBehaviour tB in Item(nGrid, nIndex).GetComponents<MonoBehaviour>()) tB.GetType().GetMethod(nMethod)?.Invoke(tB, null);
-		Player.Frame();
+		Assert.Equal("", Play.Do("tap " + nGrid + "/" + nRow + "[" + nIndex + "] " + nMethod));
 	}
 
 	static string Post(string nForm)
@@ -172,7 +171,7 @@ public class SoulDungeonTests
 		Play.ToField(() => { DEF.gEventIndex = 10; DEF.Cash = 499; foreach (int l in new[] { 0, 1, 4 }) DEF.GetSoulStoneList(DEF.SoulStone.ATT).Add(new struct_soulstone(l)); });
 		Play.Do("tap UI Root/screen_game/page_field OnClick_GoHero", "tap UI Root/screen_game/page_hero OnClick_Tap_SoulNecklace");
 		Assert.Equal("Increases the ATK by 26%", Item(ST + "/Scroll View/show_list", 0).transform.Find("text").GetComponent<UILabel>().text);
-		Tap(ST + "/Scroll View/show_list", 0, "OnClick_OpenUpgradePOP");
+		Tap(ST + "/Scroll View/show_list", 0, "OnClick_OpenUpgradePOP", "icon_stone(Clone)");
 		Play.Do("tap " + ST + "/pop_stone_upgrade OnClick_Upgrade");
 		Assert.Equal("alert/alert_less_cash", Play.Label(ALERT));
 		DEF.Cash = 500;
@@ -195,7 +194,6 @@ public class SoulDungeonTests
 		Assert.Equal("5 / 5", Play.Label(D + "/pop_dungeon/ticket"));
 		Assert.Equal("MAX", Play.Label(D + "/pop_dungeon/ticket/time"));
 
-		GameObject.Find(D + "/pop_buy_ticket").GetComponent<pop_buy_ticket>();	// the scene's ticket button opens it
 		Play.Do("tap " + D + "/pop_buy_ticket Open", "tap " + D + "/pop_buy_ticket OnClick_Buy_10");
 		Assert.Equal("alert/alert_less_cash", Play.Label(ALERT));
 		DEF.Cash = 500;
@@ -223,6 +221,15 @@ public class SoulDungeonTests
 		Play.Do("tap " + D + " OnClick_Go_Dungeon1", "tap " + D + "/pop_confirm OnClick_Buy", "wait 40");
 		Assert.True(Shown(D + "/dungeon_1/timeover") && DEF.Cash == 0 && DEF.gTimeDungeonReward == 0);
 		Assert.True(DEF.gDungeon1HP > 0 && DEF.gDungeon1HP < DEF_Balancing_Monster.getDungeon1_MaxHP);
+	}
+
+	[Fact]
+	public void TheTimeDungeonIsClearedAtLevel150AndTheLobbyMovesOnToTheInfinityDungeon()
+	{
+		ToField(() => DEF.gDungeon1LV = 150);
+		Play.Do("tap " + D + " Open", "tap " + MODE + " OnClick_GoDungeon", "tap " + D + " OnClick_Select_Dungeon1", "tap " + D + " OnClick_Go_Dungeon1", "wait 1");
+		Assert.True(Shown(D + "/pop_dungeon/list_1/clear") && Shown(D + "/pop_dungeon/list_2/focus") && !Shown(D + "/pop_dungeon/list_1/focus"));
+		Assert.Equal(5, DEF.DungeonTicket);
 	}
 
 	[Fact]

@@ -74,22 +74,25 @@ public class StartTests
 	[Fact]
 	public void AFreshInstallTakesBackTheSaveOfItsGoogleAccount()
 	{
-		MyGameCenter.gLogin = false;	// each start signs in again
-		Play.ToField(() => { DEF.gRankingID = "mover"; DEF.Cash = 777; });
-		string tCloud = "UI Root/screen_game/page_field/pop_setting/pop/pop_cloud";
-		Play.Do("tap UI Root/screen_game/page_field/pop_setting Open", "tap " + tCloud + " OpenCloudSave", "tap " + tCloud + " OnClick_Save", "wait 1");
+		GameServer.Server tShared = SettingsTests.OwnServer();
+		try
+		{
+			Play.ToField(() => { DEF.gRankingID = "mover"; DEF.Cash = 777; });
+			string tCloud = "UI Root/screen_game/page_field/pop_setting/pop/pop_cloud";
+			Play.Do("tap UI Root/screen_game/page_field/pop_setting Open", "tap " + tCloud + " OpenCloudSave", "tap " + tCloud + " OnClick_Save", "wait 1");
 
-		MyGameCenter.gLogin = false;
-		PlayStory();
-		Assert.True(Shown(STORY + "/pop_load"));
-		Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:9/");
-		try { Play.Do("tap " + STORY + " OnClick_Load_OK"); }
-		finally { Environment.SetEnvironmentVariable("GAME_SERVER", Play.Server.Url); }
-		Assert.True(Shown(STORY + "/pop_load/error"));
-		Play.Do("tap " + STORY + " OnClick_Load_OK", "wait 2");
-		Assert.Equal("main", Application.loadedLevelName);
-		Assert.Equal(777, DEF.Cash);
-		Assert.Equal("mover", DEF.gRankingID);
+			PlayStory();
+			Assert.True(Shown(STORY + "/pop_load"));
+			Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:9/");
+			Play.Do("tap " + STORY + " OnClick_Load_OK");
+			Environment.SetEnvironmentVariable("GAME_SERVER", Play.Server.Url);
+			Assert.True(Shown(STORY + "/pop_load/error"));
+			Play.Do("tap " + STORY + " OnClick_Load_OK", "wait 2");
+			Assert.Equal("main", Application.loadedLevelName);
+			Assert.Equal(777, DEF.Cash);
+			Assert.Equal("mover", DEF.gRankingID);
+		}
+		finally { SettingsTests.OwnServer(tShared); }
 	}
 
 	[Fact]

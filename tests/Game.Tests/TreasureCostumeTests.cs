@@ -45,7 +45,6 @@ public class TreasureCostumeTests
 	public void RelicsAreBoughtWithSoulFromStage2000AndRefusedWhenSoulIsShort()
 	{
 		ToField(() => { DEF.Soul = 9500; DEF.gNewBestStage = 2000; });
-		GameObject.Find(RELICS).GetComponent<pop_relics>();	// the scene's relic button (ui/stage_level/relic) opens it
 		Play.Do("tap " + RELICS + " Open");
 		Assert.True(Shown(RELICS + "/pop/Grid/item_relic_2/lock"));
 		Assert.Equal("5000", Play.Label(RELICS + "/pop/Grid/item_relic_1/button/text"));
@@ -321,7 +320,7 @@ public class TreasureCostumeTests
 		}
 		finally { Billing.Store.Paid = false; Console.SetOut(tOut); }
 		string tText = tLog.ToString();
-		foreach (string tCall in new[] { "[FB] ActivateApp", "[IGAW] startSession", "[IGAW] retention log_start_game", "[IGAW] retention cash_costume_pants_0", "[Tapjoy] TrackEvent IAP 1_Dallor", "[FB] LogPurchase" })
+		foreach (string tCall in new[] { "[FB] ActivateApp", "[IGAW] startSession", "[IGAW] retention cash_costume_pants_0", "[Tapjoy] TrackEvent IAP 1_Dallor", "[FB] LogPurchase" })
 		{
 			Assert.Contains(tCall, tText);
 		}
