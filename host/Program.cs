@@ -72,6 +72,8 @@ public static class Program
 			// The popups that only the scene's buttons open.
 			GameObject.Find("UI Root/screen_game/pop_info").GetComponent<pop_info>();
 			GameObject.Find("UI Root/screen_game/page_field/pop_relics").GetComponent<pop_relics>();
+			GameObject.Find("UI Root/screen_game/page_field/pop_first_alert").GetComponent<pop_first_alert>();
+			GameObject.Find("UI Root/screen_game/page_field/pop_clear_reward").GetComponent<pop_clear_reward>();
 			GameObject.Find("UI Root/screen_game/page_field/pop_select_dungeon/pop_buy_ticket").GetComponent<pop_buy_ticket>();
 			foreach (string tPath in gMainHidden) GameObject.Find(tPath).SetActive(false);
 			GameObject.Find("UI Root").GetComponent<RootInit>();

@@ -44,7 +44,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime { get { return 1f / 30; } }
+		public static float deltaTime { get { return 1f / 60; } }
 		public static float time { get { return (float)Player.gTime; } }
 	}
 

@@ -344,7 +344,6 @@ public class RankingEventTests
 
 		// No code opens it: the scene's own button does.
 		string tFirst = FIELD + "/pop_first_alert";
-		GameObject.Find(tFirst).GetComponent<pop_first_alert>();
 		Play.Do("tap " + tFirst + " Open", "tap " + tFirst + " OnClick_Touch", "tap " + tFirst + " OnClick_CloseFirst", "tap " + tFirst + " OnClick_CloseSecond");
 		Assert.Equal(tCash + 5, DEF.Cash);
 	}

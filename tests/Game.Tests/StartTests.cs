@@ -30,7 +30,7 @@ public class StartTests
 	static void PlayStory()
 	{
 		Play.NewPhone();
-		Play.Do("wait 6.8", "tap " + STORY + " OnClick_Next");
+		Play.Do("wait 6.1", "tap " + STORY + " OnClick_Next");
 		Assert.True(Shown(STORY + "/story/story_first/text1"));
 		for (int i = 0; i < 26; i++) Play.Do("wait 1.2", "tap " + STORY + " OnClick_Next");
 		Play.Do("wait 5");
