@@ -105,30 +105,36 @@ public static partial class DEF
 		Fill(gDimention, 0);
 	}
 
+	// The plain values and lists of these rules, saved by name as DEF.cs saves its own.
+	static readonly string[] gRuleNames = ("gAccesory,gAccesorySlot,gAccesoryListSlot,gAccesorySetMax,gPackageRing,gEmbleBag,gEmbleUPStep,"
+		+ "gCostumeAutoStatic,gCostumeShirt,gCostumePants,gCostumeSock,gCostumeWing,gArmorAwake,"
+		+ "gManagerWeapon,gJewelBagLevel,gJewelTarget,gJewelAutoTicket,gShopJewel,gShopJewelCash,"
+		+ "gShopJewelCount,gPetMaxCount,gPetStoneList,gPetBuyStoneIndex,gPetBuyStoneSort,gPetBuyStonePrice,"
+		+ "gSoulMakeIndex,gSoulFocusSword,gSoulBox,gSoulBoxOpenIndex,gSoulCashGatcha,gSoulSoulGatcha,"
+		+ "gSoulStoneGatcha,gSoulItemBase,gSoulItemPlus,gSoulItemPlusBless,gTotalSoul,gBestSword,gAutoWeapon,"
+		+ "gWeaponUpCount,gVIPSoul,gDungeonSoulFocus,gDungeonSoulBestRecord,gAutoDungeonSoul,gDungeonSoulGage,"
+		+ "gDungeonSoulRewardGrade,gDungeonSoulRewardLevel,gDungeonSoulRewardSort,gDungeonFreeTicket,"
+		+ "gDungeonTicket,gPVPTicket,gDungeon1LV,gDungeon2LV,gDungeon3LV,gDungeon3Count,gDungeon2Reward,"
+		+ "gDungeon2Meter,gAutoDungeon2,gAutoDungeonBoss,gNewBestStage,gTotalStage,gRankingID,"
+		+ "gRankingMaxLevel,gRankingReward,gPVPUser,gRankingLevel,gRankingNowStage,gRankPacket,gMyRank,"
+		+ "gPVPWin,gRankBonus,gRankingBeforeBest,gRankingBeforeStage,gRankingItem_No4_Count,gRankingItem,"
+		+ "gRankingItem_vip,gEvent,gEventIndex,EventCount,gMissionFinish,gGiftList,gEVENTBuyCount,"
+		+ "gEVENTRewardCount,gEventVideoCount,gMissionLv16,gMissionManager,gPushGiftCount,gMonthPackageCash,"
+		+ "gMonthPackageRuby,gMonthPackageSoul,gPackageMonth,gTreasure,gRelic,gBankLevel,gManagerLevel,"
+		+ "gVillageManager,Dimention,gDimentionCount,gDimention,gDungeon1HP,gVillageTime").Split(',');
+
 	static void Rules(Dictionary<string, string> nSave, bool nOut)
 	{
-		A(nSave, nOut, "gAccesory", gAccesory);
+		if(nOut)	StateToText(gRuleNames, nSave);
+		else		StateFromText(gRuleNames, nSave);
 		int[] tSet = new int[gSetAccesory.Length * 3];
 		for(int i = 0; i < tSet.Length; i++)	tSet[i] = gSetAccesory[i / 3][i % 3];
 		A(nSave, nOut, "gSetAccesory", tSet);
 		for(int i = 0; i < tSet.Length; i++)	gSetAccesory[i / 3][i % 3] = tSet[i];
-		A(nSave, nOut, "gAccesorySlot", gAccesorySlot);
-		V(nSave, nOut, "gAccesoryListSlot", ref gAccesoryListSlot);
-		V(nSave, nOut, "gAccesorySetMax", ref gAccesorySetMax);
-		V(nSave, nOut, "gPackageRing", ref gPackageRing);
-		A(nSave, nOut, "gEmbleBag", gEmbleBag);
-		V(nSave, nOut, "gEmbleUPStep", ref gEmbleUPStep);
 
 		A(nSave, nOut, "gCostumeAuto", gCostumeAuto);
 		A(nSave, nOut, "gCostumeCash", gCostumeCash);
 		A(nSave, nOut, "gCostumeEmble", gCostumeEmble);
-		A(nSave, nOut, "gCostumeAutoStatic", gCostumeAutoStatic);
-		A(nSave, nOut, "gCostumeShirt", gCostumeShirt);
-		A(nSave, nOut, "gCostumePants", gCostumePants);
-		A(nSave, nOut, "gCostumeSock", gCostumeSock);
-		A(nSave, nOut, "gCostumeWing", gCostumeWing);
-		A(nSave, nOut, "gArmorAwake", gArmorAwake);
-		A(nSave, nOut, "gManagerWeapon", gManagerWeapon);
 		int[] tCostume = { gFocusArmor, gFocusHelmet, gFocusShirt, gFocusPants, gFocusSock, gFocusWing, gFocusManager,
 			gStoneArmor, gStoneHelmet, gStoneShirt, gStonePants, gStoneSock, gStoneWing, gStoneManager, gCheckArmor11, gCheckHelmet11 };
 		A(nSave, nOut, "gCostumeState", tCostume);
@@ -144,12 +150,6 @@ public static partial class DEF
 			string[] tPart = tJewel.Split(',');
 			for(int i = 0; i < gJewel.Length && i < tPart.Length; i++)	gJewel[i] = new BigInteger(tPart[i]);
 		}
-		V(nSave, nOut, "gJewelBagLevel", ref gJewelBagLevel);
-		V(nSave, nOut, "gJewelTarget", ref gJewelTarget);
-		V(nSave, nOut, "gJewelAutoTicket", ref gJewelAutoTicket);
-		V(nSave, nOut, "gShopJewel", ref gShopJewel);
-		V(nSave, nOut, "gShopJewelCash", ref gShopJewelCash);
-		V(nSave, nOut, "gShopJewelCount", ref gShopJewelCount);
 
 		int[] tPets = new int[gPetList.Length * 6];
 		for(int i = 0; i < gPetList.Length; i++)
@@ -172,12 +172,7 @@ public static partial class DEF
 				tOne.LoadExp(tPets[i * 6 + 5]);
 			}
 		}
-		V(nSave, nOut, "gPetMaxCount", ref gPetMaxCount);
 		A(nSave, nOut, "gPetBuyList", gPetBuyList);
-		A(nSave, nOut, "gPetStoneList", gPetStoneList);
-		A(nSave, nOut, "gPetBuyStoneIndex", gPetBuyStoneIndex);
-		A(nSave, nOut, "gPetBuyStoneSort", gPetBuyStoneSort);
-		A(nSave, nOut, "gPetBuyStonePrice", gPetBuyStonePrice);
 
 		for(int i = 0; i < gSoulWeaponList.Length; i++)
 		{
@@ -203,111 +198,8 @@ public static partial class DEF
 				}
 			}
 		}
-		V(nSave, nOut, "gSoulMakeIndex", ref gSoulMakeIndex);
-		V(nSave, nOut, "gSoulFocusSword", ref gSoulFocusSword);
-		A(nSave, nOut, "gSoulBox", gSoulBox);
-		V(nSave, nOut, "gSoulBoxOpenIndex", ref gSoulBoxOpenIndex);
-		V(nSave, nOut, "gSoulCashGatcha", ref gSoulCashGatcha);
-		V(nSave, nOut, "gSoulSoulGatcha", ref gSoulSoulGatcha);
-		V(nSave, nOut, "gSoulStoneGatcha", ref gSoulStoneGatcha);
-		V(nSave, nOut, "gSoulItemBase", ref gSoulItemBase);
-		V(nSave, nOut, "gSoulItemPlus", ref gSoulItemPlus);
-		V(nSave, nOut, "gSoulItemPlusBless", ref gSoulItemPlusBless);
-		V(nSave, nOut, "gTotalSoul", ref gTotalSoul);
-		V(nSave, nOut, "gBestSword", ref gBestSword);
-		V(nSave, nOut, "gAutoWeapon", ref gAutoWeapon);
-		V(nSave, nOut, "gWeaponUpCount", ref gWeaponUpCount);
-		V(nSave, nOut, "gVIPSoul", ref gVIPSoul);
-		V(nSave, nOut, "gDungeonSoulFocus", ref gDungeonSoulFocus);
-		V(nSave, nOut, "gDungeonSoulBestRecord", ref gDungeonSoulBestRecord);
-		V(nSave, nOut, "gAutoDungeonSoul", ref gAutoDungeonSoul);
-		A(nSave, nOut, "gDungeonSoulGage", gDungeonSoulGage);
-		A(nSave, nOut, "gDungeonSoulRewardGrade", gDungeonSoulRewardGrade);
-		A(nSave, nOut, "gDungeonSoulRewardLevel", gDungeonSoulRewardLevel);
-		A(nSave, nOut, "gDungeonSoulRewardSort", gDungeonSoulRewardSort);
 
-		V(nSave, nOut, "gDungeonFreeTicket", ref gDungeonFreeTicket);
-		V(nSave, nOut, "gDungeonTicket", ref gDungeonTicket);
-		V(nSave, nOut, "gPVPTicket", ref gPVPTicket);
-		if(nOut)	nSave["gDungeon1HP"] = gDungeon1HP.ToString();
-		else if(nSave.TryGetValue("gDungeon1HP", out string tHP))	gDungeon1HP = new BigInteger(tHP);
-		V(nSave, nOut, "gDungeon1LV", ref gDungeon1LV);
-		V(nSave, nOut, "gDungeon2LV", ref gDungeon2LV);
-		V(nSave, nOut, "gDungeon3LV", ref gDungeon3LV);
-		V(nSave, nOut, "gDungeon3Count", ref gDungeon3Count);
-		V(nSave, nOut, "gDungeon2Reward", ref gDungeon2Reward);
-		V(nSave, nOut, "gDungeon2Meter", ref gDungeon2Meter);
-		V(nSave, nOut, "gAutoDungeon2", ref gAutoDungeon2);
-		V(nSave, nOut, "gAutoDungeonBoss", ref gAutoDungeonBoss);
-		V(nSave, nOut, "gNewBestStage", ref gNewBestStage);
-		V(nSave, nOut, "gTotalStage", ref gTotalStage);
-
-		V(nSave, nOut, "gRankingID", ref gRankingID);
-		V(nSave, nOut, "gRankingMaxLevel", ref gRankingMaxLevel);
-		V(nSave, nOut, "gRankingReward", ref gRankingReward);
-		V(nSave, nOut, "gPVPUser", ref gPVPUser);
-		V(nSave, nOut, "gRankingLevel", ref gRankingLevel);
-		V(nSave, nOut, "gRankingNowStage", ref gRankingNowStage);
-		V(nSave, nOut, "gRankPacket", ref gRankPacket);
-		V(nSave, nOut, "gMyRank", ref gMyRank);
-		V(nSave, nOut, "gPVPWin", ref gPVPWin);
-		V(nSave, nOut, "gRankBonus", ref gRankBonus);
-		V(nSave, nOut, "gRankingBeforeBest", ref gRankingBeforeBest);
-		V(nSave, nOut, "gRankingBeforeStage", ref gRankingBeforeStage);
-		V(nSave, nOut, "gRankingItem_No4_Count", ref gRankingItem_No4_Count);
-		A(nSave, nOut, "gRankingItem", gRankingItem);
-		A(nSave, nOut, "gRankingItem_vip", gRankingItem_vip);
-
-		V(nSave, nOut, "gEvent", ref gEvent);
-		V(nSave, nOut, "gEventIndex", ref gEventIndex);
-		V(nSave, nOut, "EventCount", ref EventCount);
-		A(nSave, nOut, "gMissionFinish", gMissionFinish);
-		V(nSave, nOut, "gGiftList", ref gGiftList);
-		V(nSave, nOut, "gEVENTBuyCount", ref gEVENTBuyCount);
-		V(nSave, nOut, "gEVENTRewardCount", ref gEVENTRewardCount);
-		V(nSave, nOut, "gEventVideoCount", ref gEventVideoCount);
-		V(nSave, nOut, "gMissionLv16", ref gMissionLv16);
-		V(nSave, nOut, "gMissionManager", ref gMissionManager);
-		V(nSave, nOut, "gPushGiftCount", ref gPushGiftCount);
-		V(nSave, nOut, "gMonthPackageCash", ref gMonthPackageCash);
-		V(nSave, nOut, "gMonthPackageRuby", ref gMonthPackageRuby);
-		V(nSave, nOut, "gMonthPackageSoul", ref gMonthPackageSoul);
-		V(nSave, nOut, "gPackageMonth", ref gPackageMonth);
-
-		A(nSave, nOut, "gTreasure", gTreasure);
-		A(nSave, nOut, "gRelic", gRelic);
-
-		V(nSave, nOut, "gBankLevel", ref gBankLevel);
-		V(nSave, nOut, "gManagerLevel", ref gManagerLevel);
-		V(nSave, nOut, "gVillageManager", ref gVillageManager);
 		A(nSave, nOut, "gVillage", gVillage);
-		if(nOut)	nSave["gVillageTime"] = string.Join(",", gVillageTime);
-		else if(nSave.TryGetValue("gVillageTime", out string tTime))
-		{
-			string[] tPart = tTime.Split(',');
-			for(int i = 0; i < gVillageTime.Length && i < tPart.Length; i++)	long.TryParse(tPart[i], out gVillageTime[i]);
-		}
-		V(nSave, nOut, "Dimention", ref Dimention);
-		V(nSave, nOut, "gDimentionCount", ref gDimentionCount);
-		A(nSave, nOut, "gDimention", gDimention);
-	}
-
-	static void V(Dictionary<string, string> nSave, bool nOut, string nKey, ref int nValue)
-	{
-		if(nOut)	nSave[nKey] = nValue.ToString();
-		else if(nSave.TryGetValue(nKey, out string tText))	int.TryParse(tText, out nValue);
-	}
-
-	static void V(Dictionary<string, string> nSave, bool nOut, string nKey, ref long nValue)
-	{
-		if(nOut)	nSave[nKey] = nValue.ToString();
-		else if(nSave.TryGetValue(nKey, out string tText))	long.TryParse(tText, out nValue);
-	}
-
-	static void V(Dictionary<string, string> nSave, bool nOut, string nKey, ref string nValue)
-	{
-		if(nOut)	nSave[nKey] = nValue;
-		else if(nSave.TryGetValue(nKey, out string tText))	nValue = tText;
 	}
 
 	static void A(Dictionary<string, string> nSave, bool nOut, string nKey, System.Array nArray)
