@@ -118,11 +118,11 @@ public class DEF_Balancing_SoulMode : MonoBehaviour {
     m_NameWeapon[0, 3] = GLOBAL.WORD_SOUL_SET1_NAME_ARMOR;
     m_NameWeapon[0, 4] = GLOBAL.WORD_SOUL_SET1_NAME_WING;
 
-    m_NameWeapon[1, 0] = GLOBAL.WORD_SOUL_SET1_NAME_SWORD;
-    m_NameWeapon[1, 1] = GLOBAL.WORD_SOUL_SET1_NAME_SHIELD;
-    m_NameWeapon[1, 2] = GLOBAL.WORD_SOUL_SET1_NAME_HELMET;
-    m_NameWeapon[1, 3] = GLOBAL.WORD_SOUL_SET1_NAME_ARMOR;
-    m_NameWeapon[1, 4] = GLOBAL.WORD_SOUL_SET1_NAME_WING;
+    m_NameWeapon[1, 0] = GLOBAL.WORD_SOUL_SET2_NAME_SWORD;
+    m_NameWeapon[1, 1] = GLOBAL.WORD_SOUL_SET2_NAME_SHIELD;
+    m_NameWeapon[1, 2] = GLOBAL.WORD_SOUL_SET2_NAME_HELMET;
+    m_NameWeapon[1, 3] = GLOBAL.WORD_SOUL_SET2_NAME_ARMOR;
+    m_NameWeapon[1, 4] = GLOBAL.WORD_SOUL_SET2_NAME_WING;
   }
 
   /// <summary>

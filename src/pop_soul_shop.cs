@@ -134,7 +134,7 @@ public class pop_soul_shop : MonoBehaviour {
 			m_POPStoneGatcha.Open(n);
 
 		} else {
-			m_POP.Open("alert_less_soul");
+			m_POP.Open("alert_less_cash");
 		}
 	}
 

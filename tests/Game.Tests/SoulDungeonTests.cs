@@ -99,6 +99,8 @@ public class SoulDungeonTests
 		DEF.Cash = 1000;
 		Play.Do("tap " + S + " OnClick_First_Gatcha_Plus", "tap " + S + " OnClick_Confirm");
 		Assert.True(DEF.Cash == 0 && DEF.gSoulItemPlus >= 30 && DEF.gSoulItemPlus <= 100 && DEF.gSoulStoneGatcha == 1);
+		Play.Do("tap " + S + " OnClick_First_Gatcha_Plus", "tap " + S + " OnClick_Confirm");
+		Assert.Equal("alert/alert_less_cash", Play.Label(ALERT));
 	}
 
 	[Fact]
@@ -125,6 +127,8 @@ public class SoulDungeonTests
 		string G = L + "/pop_soul_gradeup";
 		ToSoulList(() => { Add(DEF.SoulWeapon.SWORD, 0, 0, 10, 10, true); Add(DEF.SoulWeapon.SWORD, 6, 0, 10, 10); Add(DEF.SoulWeapon.SWORD, 0, 0, 3, 2); DEF.Cash = 299; });
 		int tWeak = DEF.SoulWeaponList(DEF.SoulWeapon.SWORD).FindIndex(w => w.Plus == 3);
+		Tap(L + GRID, DEF.SoulWeaponList(DEF.SoulWeapon.SWORD).FindIndex(w => w.Weapon == 6), "OnClick");
+		Assert.EndsWith("] " + GLOBAL.WORD_SOUL_SET2_NAME_SWORD, Play.Label(L + "/pop/info/icon/name"));
 		Tap(L + GRID, tWeak, "OnClick");
 		Play.Do("tap " + L + " OnClick_OpenGradeUP");
 		Assert.Equal("alert/alert_gradeup_lessplus", Play.Label(ALERT));
