@@ -24,6 +24,9 @@ public class RootInit : MonoBehaviour
 		tRoot.Find("Camera").Find("MyCheckTimeCheat").GetComponent<MyCheckTimeCheat>();
 		GameObject.Find("MyGameCenter").GetComponent<MyGameCenter>();
 		MyIAP.GetInstance();
+		// A push notification launches the activity with its gift as the intent's extra; screen_intro.Awake reads it.
+		if(Application.platform == RuntimePlatform.Android)
+			DEF.gGift = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity").Call<AndroidJavaObject>("getIntent").Call<string>("getStringExtra", "gift") ?? string.Empty;
 
 		screen_intro tIntro = tRoot.Find("Camera").Find("screen_intro").GetComponent<screen_intro>();
 		page_field tField = tGame.Find("page_field").GetComponent<page_field>();

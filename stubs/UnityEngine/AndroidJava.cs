@@ -29,6 +29,16 @@ namespace UnityEngine
 			}
 		}
 
+		// The activity's launching intent, and that intent's extras: a push notification's gift comes in as
+		// the extra "gift", taken from the setting GAME_PUSH_GIFT (no setting: a plain launch, no extra).
+		public T Call<T>(string nMethod, params object[] nArgs)
+		{
+			object tAnswer = null;
+			if (nMethod == "getIntent") tAnswer = new AndroidJavaObject("android.content.Intent");
+			else if (nMethod == "getStringExtra" && m_ClassName == "android.content.Intent" && "gift".Equals(nArgs[0])) tAnswer = Environment.GetEnvironmentVariable("GAME_PUSH_GIFT");
+			return tAnswer is T ? (T)tAnswer : default(T);
+		}
+
 		public override string ToString() { return m_ClassName; }
 	}
 

@@ -136,20 +136,25 @@ public class StartTests
 	[Fact]
 	public void APushGiftIsClaimedOnceFromTheTitle()
 	{
-		AtTitle(() => DEF.Cash = 10, () => DEF.gGift = "cash:50:3:jaemi");
-		Assert.True(Shown(CAM + "/pop_push_gift"));
-		Assert.Equal("50", Play.Label(CAM + "/pop_push_gift/pop_gift/cash"));
-		Play.Do("tap " + INTRO + " OnClick_GetGift");
-		Assert.False(Shown(CAM + "/pop_push_gift"));
-		Assert.Equal(60, DEF.Cash);
-		Play.Restart();
-		Play.Do("wait 12");
-		Assert.False(Shown(CAM + "/pop_push_gift"));
-		Assert.Equal(60, DEF.Cash);
-		Play.Restart();
-		DEF.gGift = "cash:50:3:other";
-		Play.Do("wait 12");
-		Assert.False(Shown(CAM + "/pop_push_gift"));
+		try
+		{
+			AtTitle(() => DEF.Cash = 10, () => Environment.SetEnvironmentVariable("GAME_PUSH_GIFT", "cash:50:3:jaemi"));
+			Assert.True(Shown(CAM + "/pop_push_gift"));
+			Assert.Equal("50", Play.Label(CAM + "/pop_push_gift/pop_gift/cash"));
+			Play.Do("tap " + INTRO + " OnClick_GetGift");
+			Assert.False(Shown(CAM + "/pop_push_gift"));
+			Assert.Equal(60, DEF.Cash);
+			Environment.SetEnvironmentVariable("GAME_PUSH_GIFT", null);
+			Play.Restart();
+			Play.Do("wait 12");
+			Assert.False(Shown(CAM + "/pop_push_gift"));
+			Assert.True(DEF.Cash == 60 && DEF.gPushGiftCount == 1);
+			Environment.SetEnvironmentVariable("GAME_PUSH_GIFT", "cash:50:3:other");
+			Play.Restart();
+			Play.Do("wait 12");
+			Assert.False(Shown(CAM + "/pop_push_gift"));
+		}
+		finally { Environment.SetEnvironmentVariable("GAME_PUSH_GIFT", null); }
 	}
 
 	[Fact]
