@@ -75,6 +75,7 @@ public static class Program
 			GameObject.Find("UI Root/screen_game/page_field/pop_first_alert").GetComponent<pop_first_alert>();
 			GameObject.Find("UI Root/screen_game/page_field/pop_clear_reward").GetComponent<pop_clear_reward>();
 			GameObject.Find("UI Root/screen_game/page_field/pop_select_dungeon/pop_buy_ticket").GetComponent<pop_buy_ticket>();
+			GameObject.Find("UI Root/Camera/pop_ios_recovery").GetComponent<pop_ios_recovery>();
 			foreach (string tPath in gMainHidden) GameObject.Find(tPath).SetActive(false);
 			GameObject.Find("UI Root").GetComponent<RootInit>();
 		}

@@ -23,9 +23,12 @@ public class MyIAP_IOS
 		Billing.Store.Buy(gProductID);
 	}
 
-	// No App Store receipt is kept on this device, so a restore finds nothing (-1).
+	// The App Store hands back each purchase it holds paid, as its restore callback does; pop_ios_recovery
+	// shows -1 as "no receipts" and 0 as restored.
 	public void RestoreCompletedTransactions()
 	{
-		pop_ios_recovery.gIng = -1;
+		string[] tPaid = Billing.Store.Restore();
+		foreach(string tProduct in tPaid) MyIAP.GetInstance().BuyProductIOS(tProduct, true);
+		pop_ios_recovery.gIng = tPaid.Length == 0 ? -1 : 0;
 	}
 }

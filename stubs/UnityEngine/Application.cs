@@ -13,7 +13,7 @@ namespace UnityEngine
 	{
 		internal static string gLoadedLevel = "";
 
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+		public static RuntimePlatform platform = RuntimePlatform.Android;	// only tests set it (an iPhone)
 
 		public static SystemLanguage systemLanguage
 		{

@@ -96,6 +96,7 @@ namespace UnityEngine
 			GameObject.ClearWiring();
 			gFrame = 0; gTime = 0; gBackNow = gBackPending = false; gLevel = null; QuitRequested = false;
 			PlayerPrefs.Reload();
+			Billing.Store.Reset();
 		}
 
 		internal static Component FindComponent(Type nType)

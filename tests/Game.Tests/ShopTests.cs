@@ -225,12 +225,23 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void IosRestoreFindsNoPurchaseToReplay()
+	public void IosRestoreReplaysOnlyWhatTheStoreHoldsPaid()
 	{
-		ToShop();
-		MyIAP.GetInstance().RestoreItem();
-		Play.Do("wait 1");
-		Assert.Equal(-1, pop_ios_recovery.gIng);
-		Assert.Equal(0, DEF.Cash);
+		const string R = "UI Root/Camera/pop_ios_recovery";
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		try
+		{
+			ToShop();
+			Play.Do("tap " + R + " OnClick_Restore", "wait 1");
+			Assert.True(Shown(R + "/pop_finish/text_empty") && !Shown(R + "/pop_finish/text_finish"));
+			Assert.Equal(0, DEF.Cash);
+
+			Paid("tap " + R + " OnClick_OK", "tap " + SHOP + " OnClick_Cash_1000", "wait 1");
+			Assert.Equal(300, DEF.Cash);
+			Play.Do("tap " + R + " OnClick_Restore", "wait 1");
+			Assert.True(Shown(R + "/pop_finish/text_finish") && !Shown(R + "/pop_finish/text_empty"));
+			Assert.Equal(600, DEF.Cash);
+		}
+		finally { Application.platform = RuntimePlatform.Android; }
 	}
 }
