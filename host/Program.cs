@@ -76,6 +76,11 @@ public static class Program
 			GameObject.Find("UI Root/screen_game/page_field/pop_clear_reward").GetComponent<pop_clear_reward>();
 			GameObject.Find("UI Root/screen_game/page_field/pop_select_dungeon/pop_buy_ticket").GetComponent<pop_buy_ticket>();
 			GameObject.Find("UI Root/Camera/pop_ios_recovery").GetComponent<pop_ios_recovery>();
+			// The inputs' onChange, wired in the scene: each popup cleans what the player types as it is typed.
+			Wire(GameObject.Find("UI Root/screen_game/pop_ranking/pop_ranking_id").GetComponent<pop_ranking_id>(), "pop/Input");
+			Wire(GameObject.Find("UI Root/screen_game/page_field/pop_gift/pop/pop_friend_send").GetComponent<pop_friend_send>(), "Input");
+			Wire(GameObject.Find("UI Root/screen_game/page_field/pop_setting/pop/pop_recovery").GetComponent<pop_recovery>(), "pop/recovery/Input");
+			Wire(GameObject.Find("UI Root/screen_game/page_field/pop_setting/pop/pop_event_gift").GetComponent<pop_event_gift>(), "pop/Input");
 			foreach (string tPath in gMainHidden) GameObject.Find(tPath).SetActive(false);
 			GameObject.Find("UI Root").GetComponent<RootInit>();
 		}
@@ -87,6 +92,11 @@ public static class Program
 		}
 	}
 
+	static void Wire(MonoBehaviour nPopup, string nInput)
+	{
+		nPopup.transform.Find(nInput).GetComponent<UIInput>().onChange.Add(new EventDelegate(nPopup, "onChangeInput"));
+	}
+
 	// Runs one command line and gives back what it prints.
 	public static string Do(string nLine)
 	{
@@ -96,8 +106,9 @@ public static class Program
 		{
 		case "tap":
 			{
-				int tEnd = PathEnd(tWords);
-				GameObject tObj = Resolve(string.Join(" ", tWords, 1, tEnd - 1));
+				int tEnd = PathEnd(tWords, tWords.Length - 1);
+				if (tEnd == 0) return NothingAt(tWords);
+				GameObject tObj = Existing(string.Join(" ", tWords, 1, tEnd - 1)).gameObject;
 				int tCalls = 0;
 				foreach (Component tComp in tObj.GetComponents<Component>())
 				{
@@ -118,8 +129,9 @@ public static class Program
 			}
 		case "type":
 			{
-				int tEnd = PathEnd(tWords);
-				Resolve(string.Join(" ", tWords, 1, tEnd - 1)).GetComponent<UIInput>().value = string.Join(" ", tWords, tEnd, tWords.Length - tEnd);
+				int tEnd = PathEnd(tWords, tWords.Length);
+				if (tEnd == 0) return NothingAt(tWords);
+				Existing(string.Join(" ", tWords, 1, tEnd - 1)).GetComponent<UIInput>().value = string.Join(" ", tWords, tEnd, tWords.Length - tEnd);
 				return "";
 			}
 		case "back":
@@ -152,20 +164,21 @@ public static class Program
 		return "commands: tap PATH METHOD [ARGS], type PATH TEXT, back, wait SECONDS, show [PATH], quit\n";
 	}
 
-	// The path may hold spaces ("UI Root/..."): it is the longest run of words that names an object.
-	static int PathEnd(string[] nWords)
+	// The path may hold spaces ("UI Root/..."): it is the longest run of words, up to nLast, that names an
+	// object; 0 when none does.
+	static int PathEnd(string[] nWords, int nLast)
 	{
-		for (int i = nWords.Length - 1; i > 1; i--)
+		for (int i = nLast; i > 1; i--)
 		{
 			if (Existing(string.Join(" ", nWords, 1, i - 1)) != null) return i;
 		}
-		return 2;
+		return 0;
 	}
 
-	static GameObject Resolve(string nPath)
+	// The path the player meant: its words run to the last one that holds a '/'.
+	static string NothingAt(string[] nWords)
 	{
-		Transform tAt = Existing(nPath);
-		return tAt != null ? tAt.gameObject : GameObject.Find(nPath);
+		return "nothing at " + string.Join(" ", nWords, 1, Math.Max(Array.FindLastIndex(nWords, w => w.Contains('/')), 1)) + "\n";
 	}
 
 	// A name may end in [N]: the N-th (from 0) of the children that share it, as rows of a list do.

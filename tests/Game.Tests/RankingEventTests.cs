@@ -48,7 +48,7 @@ public class RankingEventTests
 		string tId = NewId("r"), tTel = NewId("010");
 		Play.ToField();
 		MakeId("ab");
-		MakeId("[abc]");
+		MakeId("");
 		Assert.Equal("", DEF.gRankingID);
 		Assert.False(Shown(RANK + "/pop_ranking_id/pop/result"));
 		MakeId(tId, tTel);
@@ -216,13 +216,13 @@ public class RankingEventTests
 		// In another league, so the friend is not among this player's top ten (rankers cannot be invited).
 		Play.ToField(() => { DEF.gRankingID = NewId("i"); DEF.gNewBestStage = 600; });
 		Play.Do("tap " + RANK + " Open", "wait 2", "tap " + RANK + " OnClick_Close", "tap " + GIFT + " Open", "tap " + GIFT + " OnClick_Tap1");
-		string[] tSend = { "type " + SEND + "/Input ", "tap " + SEND + " onChangeInput", "tap " + SEND + " OnClick_Make", "wait 1" };
-		Play.Do(tSend[0] + "nobody" + tFriend, tSend[1], tSend[2], tSend[3]);
+		string[] tSend = { "type " + SEND + "/Input ", "tap " + SEND + " OnClick_Make", "wait 1" };
+		Play.Do(tSend[0] + "nobody" + tFriend, tSend[1], tSend[2]);
 		Assert.True(Shown(SEND + "/result/nouser"));
 		int tCash = DEF.Cash;
-		Play.Do("tap " + SEND + " OnClick_Retry", tSend[0] + tFriend, tSend[1], tSend[2], tSend[3]);
+		Play.Do("tap " + SEND + " OnClick_Retry", tSend[0] + tFriend, tSend[1], tSend[2]);
 		Assert.True(Shown(SEND + "/result/success"));
-		Play.Do("tap " + SEND + " OnClick_Reward", tSend[0] + tFriend, tSend[1], tSend[2], tSend[3]);
+		Play.Do("tap " + SEND + " OnClick_Reward", tSend[0] + tFriend, tSend[1], tSend[2]);
 		Assert.Equal(tCash + 300, DEF.Cash);
 		Assert.True(Shown(SEND + "/result/already"));
 
