@@ -13,7 +13,8 @@ public static class Program
 {
 	static GameServer.Server gServer;
 
-	// What the main scene holds hidden and the game's code does not hide before it reads or shows it.
+	// What the main scene holds hidden and the game's code does not hide before it reads or shows it (waits,
+	// confirms, results, effects, badges, row templates' flashes).
 	static readonly string[] gMainHidden = { "UI Root/screen_game/page_field/tutorial_manager",
 		"UI Root/screen_game/page_shop/loading", "UI Root/screen_game/page_shop/loading_offerwall",
 		"UI Root/screen_game/page_shop/loading_bonus", "UI Root/screen_game/pop_event/network",
@@ -27,9 +28,58 @@ public static class Program
 		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/list_1/clear",
 		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/netword_wait",
 		"UI Root/screen_game/page_field/pop_select_dungeon/pop_select_dungeon_pvp/pop/pop_pvp_load",
-		"UI Root/screen_game/page_field/pop_select_dungeon/pop_hero_soulweapon/page1/lock" };
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_hero_soulweapon/page1/lock",
+		"UI Root/screen_game/pop_info/pop_info_armor", "UI Root/Camera/pop_ios_recovery/pop_finish",
+		"UI Root/screen_game/page_pet/pop_pet_skill/pop/effect",
+		"UI Root/screen_game/pop_ranking/pop/rank_myinfo/reward_lock",
+		"UI Root/screen_game/page_field/pop_gift/pop/network/close",
+		"UI Root/screen_game/page_field/pop_gift/pop/pop_gift_box/network/text",
+		"UI Root/screen_game/page_field/pop_gift/pop/pop_gift_box/network/text/close",
+		"UI Root/screen_game/page_upgrade/pop_dimention/Scroll View/Grid/item/new",
+		"UI Root/screen_game/page_upgrade/pop_nacklace/Scroll View/Grid/scroll_item_have_honor_emblem/icon/effect",
+		"UI Root/screen_game/page_upgrade/in_page_upgrade/Scroll View/Grid/item/icon/effect",
+		"UI Root/screen_game/page_pet/Scroll View/Grid/item/effect",
+		"UI Root/screen_game/page_guard/Scroll View1/Grid/item/effect_count",
+		"UI Root/screen_game/page_guard/Scroll View2/Grid/item/effect_count",
+		"UI Root/screen_game/page_guard/Scroll View1/Grid/item/button/text",
+		"UI Root/Camera/screen_intro/intro/title/effect", "UI Root/Camera/screen_intro/intro/texttouch",
+		"UI Root/screen_game/page_hero/scroll_1/Grid/item/effect",
+		"UI Root/screen_game/page_hero/scroll_2/Grid/item/effect",
+		"UI Root/screen_game/page_hero/scroll_3/Grid/item/effect",
+		"UI Root/screen_game/page_hero/scroll_2/Grid/item/focus", "UI Root/screen_game/page_hero/scroll_3/Grid/item/focus",
+		"UI Root/screen_game/pop_event", "UI Root/screen_game/page_upgrade/pop_dimention/pop_result",
+		"UI Root/screen_game/page_hero/pop_yet", "UI Root/screen_game/pop_bank/pop/button_cash",
+		"UI Root/screen_game/pop_bank/pop/button_emble",
+		"UI Root/screen_game/page_field/pop_setting/pop/pop_event_gift/pop/bonus",
+		"UI Root/screen_game/page_upgrade/pop_dimention/text/title",
+		"UI Root/screen_game/page_upgrade/pop_dimention/text/icon",
+		"UI Root/screen_game/page_upgrade/pop_dimention/text/level",
+		"UI Root/screen_game/page_upgrade/pop_dimention/text/gage", "UI Root/screen_game/pop_event/pop_event_month/after",
+		"UI Root/screen_game/page_field/pop_relics/pop/pop_confirm", "UI Root/screen_game/pop_skill/pop/focus/effect",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/list_1/focus/effect",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/list_2/focus/effect",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_select_dungeon_pvp/pop/close_soul_weapon",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_select_dungeon_pvp/pop/pop_pvp_search_confirm",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_hero_soulweapon/pop_soul_list/pop_soul_levelup/pop/max",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_hero_soulweapon/pop_soul_shop/pop_shop_confirm",
+		"UI Root/screen_game/page_field/pop_setting/pop/pop_recovery/m_POPWait",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_dungeon/list_4",
+		"UI Root/screen_game/page_field/field/skillef_back", "UI Root/field/hero_soul_spine",
+		"UI Root/field/hero_soul_spine_pvp", "UI Root/screen_game/page_field/field/field_gift/cash",
+		"UI Root/screen_game/page_field/field/field_gift/jewel", "UI Root/screen_game/page_field/ui/go_jewel/arrow",
+		"UI Root/screen_game/page_field/ui/stage_level/go_mission/show",
+		"UI Root/screen_game/page_accesory/new/pop/button_make", "UI Root/screen_game/page_field/ui/go_hero/new_hero",
+		"UI Root/screen_game/page_field/ui/go_guard/new_armor", "UI Root/screen_game/page_field/ui/stage_level/alert",
+		"UI Root/screen_game/page_field/field/die_effect", "UI Root/screen_game/page_field/ui/stage_level/effect_soul_mode" };
+	// The panels the main scene holds shown in popups whose code never plays their motion_pop.
+	static readonly string[] gMainShown = { "UI Root/screen_game/page_field/pop_select_dungeon/pop_select_dungeon_mode/pop",
+		"UI Root/screen_game/page_field/pop_select_dungeon/pop_hero_soulweapon/pop_soul_shop/pop" };
 	static readonly string[] gSplashHidden = { "UI Root/Camera/screen_grade/pop_block", "UI Root/Camera/Story/pop_event_end",
-		"UI Root/Camera/Story/pop_load/error", "UI Root/Camera/Story/story/story_first" };
+		"UI Root/Camera/Story/pop_load/error", "UI Root/Camera/Story/story/story_first",
+		"UI Root/Camera/Story/pop_load", "UI Root/Camera/Story/story/story0", "UI Root/Camera/Story/story/story1",
+		"UI Root/Camera/Story/story/story2", "UI Root/Camera/Story/story/story3", "UI Root/Camera/Story/story/story4",
+		"UI Root/Camera/Story/story/story5", "UI Root/Camera/Story/story/story6", "UI Root/Camera/Story/story/story7",
+		"UI Root/Camera/Story/story/story8", "UI Root/Camera/Story/story/story9", "UI Root/Camera/Story/text" };
 
 	public static int Main(string[] args)
 	{
@@ -81,6 +131,7 @@ public static class Program
 			Wire(GameObject.Find("UI Root/screen_game/page_field/pop_gift/pop/pop_friend_send").GetComponent<pop_friend_send>(), "Input");
 			Wire(GameObject.Find("UI Root/screen_game/page_field/pop_setting/pop/pop_recovery").GetComponent<pop_recovery>(), "pop/recovery/Input");
 			Wire(GameObject.Find("UI Root/screen_game/page_field/pop_setting/pop/pop_event_gift").GetComponent<pop_event_gift>(), "pop/Input");
+			foreach (string tPath in gMainShown) GameObject.Find(tPath).GetComponent<motion_pop>().gameObject.SetActive(true);
 			foreach (string tPath in gMainHidden) GameObject.Find(tPath).SetActive(false);
 			GameObject.Find("UI Root").GetComponent<RootInit>();
 		}

@@ -152,7 +152,6 @@ public class FieldTests
 	{
 		Play.ToField(() => { DEF.SetVillageBuildingLevel(0, 1); DEF.PetGet(0, 0); });
 		const string INFO = "UI Root/screen_game/pop_info";
-		GameObject.Find(INFO).GetComponent<pop_info>();
 		Play.Do("tap " + INFO + " OnClick_Open");
 		Assert.Equal(DEF_String.ShowShort(DEF_Balancing.gDamage.ToString()), Play.Label(INFO + "/pop/result"));
 		Assert.Equal("검 (LV.1)", Play.Label(INFO + "/pop/base"));

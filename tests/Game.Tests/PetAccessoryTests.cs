@@ -329,9 +329,6 @@ public class PetAccessoryTests
 		string tFirst = JEWEL + "/Scroll View/Grid/item(Clone)";
 		Play.Do("tap " + JEWEL + " Open", "wait 1", "tap " + tFirst + " OnClick_Chanage");
 		Assert.Equal("alert/alert_select_target", Alert());
-		// The scene's hold button under the merge button, its gauge empty.
-		GameObject.Find(tFirst + "/button_count/touch").AddComponent<jewel_up_button>();
-		GameObject.Find(tFirst + "/button_count/touch/gage").GetComponent<UISprite>().fillAmount = 0;
 		Play.Do(POP, "tap " + tFirst + "/button_count/touch OnPress True", "wait 2", "tap " + tFirst + "/button_count/touch OnPress False");
 		Assert.Equal("0 500", DEF.gJewel[0] + " " + DEF.gJewel[1]);
 		Play.Do("tap " + JEWEL + " OnClick_Auto", "tap " + JEWEL + "/pop_jewel_auto OnClick_Right", "tap " + JEWEL + "/pop_jewel_auto OnClick_Right");

@@ -87,6 +87,7 @@ public class SoulDungeonTests
 		string S = H + "/pop_soul_shop";
 		ToField(() => { Add(DEF.SoulWeapon.SWORD, 0, 0, 0, 0, true); DEF.Cash = 3000; DEF.Soul = 2999; });
 		Play.Do("tap " + D + " Open", "tap " + MODE + " OnClick_GoSoulDungeon", "tap " + H + " OnClick_Shop");
+		Assert.True(Shown(S + "/pop/package_cash") && !Shown(S + "/pop_shop_confirm"));
 		Play.Do("tap " + S + " OnClick_First_Gatcha_Sword_Small", "tap " + S + " OnClick_Confirm", "wait 3");
 		Assert.Equal(11, DEF.SoulWeaponList(DEF.SoulWeapon.SWORD).Count);
 		Assert.True(DEF.Cash == 0 && DEF.gSoulCashGatcha == 1);
