@@ -201,8 +201,9 @@ public static class Program
 				}
 				else
 				{
-					Transform tAt = Existing(string.Join(" ", tWords, 1, tWords.Length - 1));
-					if (tAt == null) return "nothing at that path\n";
+					string tPath = string.Join(" ", tWords, 1, tWords.Length - 1);
+					Transform tAt = Existing(tPath);
+					if (tAt == null) return "nothing at " + tPath + "\n";
 					Show(tAt, 0, tStr);
 				}
 				return tStr.ToString();

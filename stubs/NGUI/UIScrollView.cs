@@ -28,11 +28,11 @@ public class UIInput : MonoBehaviour
 		get { return m_Value; }
 		set
 		{
-			if (m_DefaultText == null) m_DefaultText = label.text ?? "";
-			bool tChanged = (value ?? "") != m_Value;
+			if (m_DefaultText == null) m_DefaultText = label.text;
+			string tOld = m_Value;
 			m_Value = value ?? "";
 			label.text = m_Value.Length > 0 ? m_Value : m_DefaultText;
-			if (tChanged) EventDelegate.Execute(onChange);
+			if (m_Value != tOld) EventDelegate.Execute(onChange);
 		}
 	}
 }
