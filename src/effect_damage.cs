@@ -66,11 +66,13 @@ public class effect_damage : MonoBehaviour
             }
 
             transform.localPosition = m_TempVec;
-            // Without shortening, the full digit string can exceed the 20 pooled sprites.
+            // Without shortening, a digit string longer than the 20 pooled sprites falls back to the short form.
             if(nShotString == false)
             {
 				// No_Short 숫자 데미지를 짧게 표기하지 않을때 
 				m_TempNum = (nDamage + nCritical).ToString();
+				if (m_TempNum.Length > m_UINum.Length)
+					m_TempNum = DEF_String.ShowShort(m_TempNum);
 			}
             else
             {
