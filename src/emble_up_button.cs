@@ -23,6 +23,8 @@ public class emble_up_button : MonoBehaviour
 
 	private void OnDisable()
 	{
+		if(m_UIGage.gameObject.activeSelf && m_UpCount > 0)
+			DEF.SAVE();
 		m_PressFrame = 0f;
 		m_UIGage.gameObject.SetActive(false);
 	}
@@ -71,6 +73,8 @@ public class emble_up_button : MonoBehaviour
 			}
 			else
 			{
+				if(m_UIGage.gameObject.activeSelf && m_UpCount > 0)
+					DEF.SAVE();
 				m_PressFrame = 0;
 				m_UIGage.gameObject.SetActive(false);
 			}

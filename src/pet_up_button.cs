@@ -24,6 +24,8 @@ public class pet_up_button : MonoBehaviour
 
 	void OnDisable()
 	{
+		if(m_UIGage.gameObject.activeSelf && m_UpCount > 0)
+			DEF.SAVE();
 		m_PressFrame = 0f;
 		m_UIGage.gameObject.SetActive(false);
 	}
@@ -73,6 +75,8 @@ public class pet_up_button : MonoBehaviour
 		}
 		else//아님.
 		{
+			if(m_UIGage.gameObject.activeSelf && m_UpCount > 0)
+				DEF.SAVE();
 			m_PressFrame = 0;
 			m_UIGage.gameObject.SetActive(false);
 		}
