@@ -142,6 +142,10 @@ public class icon_skill_passive : MonoBehaviour {
 				m_TempStrTime = GLOBAL.GetStringGlobal(GLOBAL.TAG.MONTH_DAY).Replace("[%]", m_TempStrTime);
 				RefreshText();
 			}
+			else
+			{
+				RefreshText();
+			}
 		}
 	}
 
