@@ -2408,6 +2408,10 @@ public class page_field : MonoBehaviour {
 							m_ChangeTerm = 1;
 						}
 					}
+					else
+					{
+						m_ChangeTerm = 0;
+					}
 					m_POPJewel.OnClick_ChangeStart();
 				}
 				else {
