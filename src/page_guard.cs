@@ -540,6 +540,7 @@ public class page_guard : MonoBehaviour {
 		m_UIButton4_3.transform.Find("cash").GetComponent<UILabel>().text = DEF_COSTUME.getStoneCash(DEF_COSTUME.SORT.SHIRT).ToString();
 		m_UIButton4_4.transform.Find("cash").GetComponent<UILabel>().text = DEF_COSTUME.getStoneCash(DEF_COSTUME.SORT.PANTS).ToString();
 		m_UIButton4_5.transform.Find("cash").GetComponent<UILabel>().text = DEF_COSTUME.getStoneCash(DEF_COSTUME.SORT.SOCK).ToString();
+		m_UIButton4_6.transform.Find("cash").GetComponent<UILabel>().text = DEF_COSTUME.getStoneCash(DEF_COSTUME.SORT.WING).ToString();
 		m_UIButton4_1_1.transform.Find("cash").GetComponent<UILabel>().text = DEF_COSTUME.getStoneCash(DEF_COSTUME.SORT.MANAGER).ToString();
 
 		m_UITapFocus = transform.Find("focus").GetComponent<UISprite>();
