@@ -120,7 +120,7 @@ public class page_upgrade : MonoBehaviour {
 			OnClick_Tap1();
 		else if(nTap==1)
 			OnClick_Tap2();
-		else if(nTap==2)
+		else if(nTap==2 || nTap==3)
 			OnClick_Tap3();
 	}
 
