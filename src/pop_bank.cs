@@ -519,15 +519,15 @@ public class pop_bank : MonoBehaviour
                                 monsterSaveHero[j] = 0;
                                 if (j == 7)
                                 {
-                                    monsterSaveHero[j + 1] = tempJewel / 100;
+                                    monsterSaveHero[j + 1] += tempJewel / 100;
                                 }
                                 else
                                 {
-                                    monsterSaveHero[j + 1] = tempJewel / 2;
+                                    monsterSaveHero[j + 1] += tempJewel / 2;
                                 }
                             }
 
-                            tempCoin += monsterSaveHero[DEF.gJewelTarget];
+                            tempCoin = monsterSaveHero[DEF.gJewelTarget];
 						}
 						else
 						{
@@ -664,7 +664,7 @@ public class pop_bank : MonoBehaviour
 		//
 		if(!m_UIRoot.Tutorial.gameObject.activeSelf)
 		{
-			if(!m_UIText.gameObject.activeSelf)
+			if(!m_UIText.gameObject.activeSelf && !m_UISave.gameObject.activeSelf)
 			{
 				m_UIText.gameObject.SetActive(true);
 			}
