@@ -284,6 +284,7 @@ public class pop_event_gift : MonoBehaviour
 		if(!string.IsNullOrEmpty(tweb.error))
 		{
 			DEF.DEBUG(tweb.error);
+			DEF.gEventNormalUserTime = -1;
 		}		
 		else if(!string.IsNullOrEmpty(tweb.text))
 		{			
@@ -296,6 +297,8 @@ public class pop_event_gift : MonoBehaviour
 			m_POPSuccess.Play();
 			m_POPSuccessText.text = GLOBAL.GetStringGlobal(GLOBAL.TAG.EVENT_WORD_12).Replace("[R]",DEF.gPromotionCode);
 		}
+		else
+			DEF.gEventNormalUserTime = -1;
 		
 		m_POPLoading.gameObject.SetActive(false);
 		

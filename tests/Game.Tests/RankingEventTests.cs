@@ -257,7 +257,12 @@ public class RankingEventTests
 			// A day and a minute: the game's clock runs with the game's frames, ahead of this machine's.
 			Server.Ahead = 86460000L;
 			Play.Restart();
-			Play.Do("wait 12", START, "wait 6", "tap " + SET + " Open", "tap " + SET + " OpenEventGiftPOP", "wait 1", "tap " + tPop + " OnClick_GetGift", "wait 1");
+			Play.Do("wait 12", START, "wait 6", "tap " + SET + " Open", "tap " + SET + " OpenEventGiftPOP", "wait 1");
+			// With no network the claim fails and stays open for another try.
+			Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:9/");
+			try { Play.Do("tap " + tPop + " OnClick_GetGift", "wait 1"); }
+			finally { Environment.SetEnvironmentVariable("GAME_SERVER", Server.Url); }
+			Play.Do("tap " + tPop + " OnClick_GetGift", "wait 1");
 			Assert.True(Shown(tPop + "/pop_wait/pop_success"));
 			Assert.Contains(Server.Gifts, g => g.Id == tCode && g.Count == 500);
 			Assert.Contains(Server.Gifts, g => g.Id == tCode && g.Count == 50);
