@@ -198,6 +198,10 @@ public class pop_friend_send : MonoBehaviour
 	{
 		if( m_POPResult.gameObject.activeSelf )
 		{
+			if( m_UIResultIng.gameObject.activeSelf )
+			{
+				return true;
+			}
 			if( m_UIResultSuccess.gameObject.activeSelf )
 			{
 				OnClick_Reward();
