@@ -58,6 +58,7 @@ public class pop_guard_info : MonoBehaviour
 
 		// Starts the open bounce that UpdateOpen plays over the next frames.
 		m_OpenTimer = ( 1 );
+		m_OnClickBuy = ( false );
 
  	}
 
@@ -74,9 +75,9 @@ public class pop_guard_info : MonoBehaviour
 	void OnClick_Set_Button()		// 착용
 	{
 		int			i = ( m_Index );
-		// Compared with the armor focus whatever the sort. Tapping the equipped piece passes -1,
+		// Compared with the focus of this piece's sort. Tapping the equipped piece passes -1,
 		// so the button toggles it off.
-		if ( m_Index == DEF_COSTUME.getFocus( DEF_COSTUME.SORT.ARMOR ) ){
+		if ( m_Index == DEF_COSTUME.getFocus( m_Sort ) ){
 			i = ( -1 );
 		}
 		// The focus changes before the page refreshes, so they run against the new value.
@@ -123,7 +124,7 @@ public class pop_guard_info : MonoBehaviour
 		// Level 0 means not yet owned. The text shows the stage put in place of "[%]".
 		if ( tCostumeLevel == 0 ){	//	개방 되지 않았다면..
 			m_TempStr.Remove( 0 , m_TempStr.Length ); 
-			m_TempStr.Append( GLOBAL.COSTUME_LEVEL_INFO.Replace( "[%]" , DEF_COSTUME.AutoOpenStage( DEF_COSTUME.SORT.ARMOR , m_Index ).ToString( ) ) );
+			m_TempStr.Append( GLOBAL.COSTUME_LEVEL_INFO.Replace( "[%]" , DEF_COSTUME.AutoOpenStage( m_Sort , m_Index ).ToString( ) ) );
 			m_UIState.text = ( m_TempStr.ToString() );
 		}else{
 			m_TempStr.Remove( 0 , m_TempStr.Length ); 
@@ -182,6 +183,9 @@ public class pop_guard_info : MonoBehaviour
 			m_TempVec.Set( 0 , -231 , 0 );
 			m_UIButtonUp.transform.localPosition = ( m_TempVec );
 		}else{
+			m_UIButtonSet.gameObject.SetActive( false );
+			m_TempVec.Set( 0 , -231 , 0 );
+			m_UIButtonUp.transform.localPosition = ( m_TempVec );
 			if ( m_Sort == DEF_COSTUME.SORT.ARMOR ){
 				// Only armor with an index under 5 gets the set button, placed at x 80 beside the
 				// upgrade button moved to x -80.
@@ -195,7 +199,7 @@ public class pop_guard_info : MonoBehaviour
 				
 			}
 
-			if ( m_Index == DEF_COSTUME.getFocus( DEF_COSTUME.SORT.ARMOR ) ){
+			if ( m_Index == DEF_COSTUME.getFocus( m_Sort ) ){
 				m_TempStr.Remove( 0 , m_TempStr.Length ); 
 				m_TempStr.Append( "[ffdd00]" + GLOBAL.GetStringGlobal( GLOBAL.TAG.WORD_COSTUME_MOUNT ) );
 				m_UIButtonSetText.text = ( m_TempStr.ToString() );
