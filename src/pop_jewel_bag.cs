@@ -41,6 +41,8 @@ public class pop_jewel_bag : MonoBehaviour
 
    private int m_OpenTimer = 0;
 
+   private bool m_Upgrading = false;
+
    //------------------------------------------------------------------------------
    public void Open()
    {
@@ -67,6 +69,7 @@ public class pop_jewel_bag : MonoBehaviour
       m_UICash.text = DEF_Balancing_Jewel.getNeedJewelBackUPCash.ToString();
 
       m_OpenTimer = 1;
+      m_Upgrading = false;
    }
 
    //------------------------------------------------------------------------------
@@ -109,6 +112,11 @@ public class pop_jewel_bag : MonoBehaviour
    {
       // m_OpenCash is set by whichever confirm panel was opened last, so it picks the currency to
       // charge.
+      if( m_Upgrading )
+      {
+         return;
+      }
+
       if( !m_OpenCash )
       {
          OnClick_Upgrade_Jewel();
@@ -174,6 +182,7 @@ public class pop_jewel_bag : MonoBehaviour
    {
       // Level up and both saves run after this short delay, after the currency has already been
       // charged.
+      m_Upgrading = true;
       yield return new WaitForSeconds( 0.15f );
       DEF.JewelBagLevelUP();
       DEF.SAVE();

@@ -348,13 +348,14 @@ public class PetAccessoryTests
 	[Fact]
 	public void TheJewelBagGrowsForSoulAndHoldsOnlyItsLevelsRoom()
 	{
-		ToField(() => { DEF.Soul = 150; DEF.Cash = 10; });
+		ToField(() => { DEF.Soul = 250; DEF.Cash = 10; });
 		string tBag = JEWEL + "/pop_jewel_bag";
 		Play.Do("tap " + JEWEL + " Open", "wait 1", "tap " + JEWEL + " OnClick_Buy_Bag", "tap " + tBag + " OnClick_OpenBuy_Cash", "tap " + tBag + " OnClick_Open");
 		Assert.Equal("alert/alert_less_cash", Alert());
-		Play.Do(POP, "tap " + tBag + " OnClick_OpenBuy_Jewel", "tap " + tBag + " OnClick_Open", "wait 1");
+		// The confirm tapped twice before the popup closes: charged and grown once.
+		Play.Do(POP, "tap " + tBag + " OnClick_OpenBuy_Jewel", "tap " + tBag + " OnClick_Open", "tap " + tBag + " OnClick_Open", "wait 1");
 		Assert.Equal(1, DEF.gJewelBagLevel);
-		Assert.Equal(50, DEF.Soul);
+		Assert.Equal(150, DEF.Soul);
 		Assert.Equal("LV.2", Play.Label(JEWEL + "/buy_bag/level"));
 		BigInteger tRoom = DEF_Balancing_Jewel.getJewelBagMax(1);
 		Assert.True(tRoom > DEF_Balancing_Jewel.getJewelBagMax(0));
