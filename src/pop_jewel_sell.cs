@@ -38,6 +38,11 @@ public class pop_jewel_sell : MonoBehaviour {
 		m_UIPOP		= transform.Find( "pop" ).GetComponent<UISprite>();
 	}
 	
+	void OnDisable()
+	{
+		m_OpenTimer = 0;
+	}
+	
 	void Update ()
 	{
 		UpdateOpen();
