@@ -17,6 +17,7 @@ public class pop_pet_sell : MonoBehaviour {
 		gameObject.SetActive (true);
 		
 		m_Soul = nSoul;
+		m_Selling = false;
 
 		m_UISoul.text = DEF_String.ShowShort(m_Soul.ToString ());
         // Starts the frame-counted bounce in UpdateOpen.
@@ -24,6 +25,7 @@ public class pop_pet_sell : MonoBehaviour {
 
     }
     int m_OpenTimer;
+    bool m_Selling;
     public void OnClick_Sell ()
 	{
 		// Selling is refused while gResetCount is zero.
@@ -32,6 +34,9 @@ public class pop_pet_sell : MonoBehaviour {
 			return;
 		}
 
+        if (m_Selling)
+            return;
+        m_Selling = true;
         MyIgaw.Log_Retention("cash_pet_sell");
         DEF.UseEmble(m_Soul);
         m_UIBTSell.Play ();

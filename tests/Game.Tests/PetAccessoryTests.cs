@@ -124,7 +124,8 @@ public class PetAccessoryTests
 		Play.Do(POP, "tap " + tSkill + " OnClick_Sell", "wait 1", "tap " + tSkill + "/pop_pet_sell OnClick_Sell");
 		Assert.Equal("alert/alert_pet_sell_yet", Alert());
 		DEF.gResetCount = 1;
-		Play.Do(POP, "tap " + tSkill + "/pop_pet_sell OnClick_Sell", "wait 1");
+		// Sell tapped twice before the dialog hides: paid once.
+		Play.Do(POP, "tap " + tSkill + "/pop_pet_sell OnClick_Sell", "tap " + tSkill + "/pop_pet_sell OnClick_Sell", "wait 1");
 		Assert.Equal(-1, DEF.gPetList[0].Index);
 		Assert.Equal("340", DEF.Emble.ToString());
 		Assert.Equal(0, FieldPets());
