@@ -118,9 +118,7 @@ public class pop_pet_stone_buy : MonoBehaviour
         // 구매 시도
         if (m_Cash > 0)
         {
-            if (DEF.Cash >= m_Cash)
-                DEF.UseCash(-m_Cash);
-            else
+            if (DEF.Cash < m_Cash)
             {
                 m_POP.Open("alert_less_cash");
                 return;
@@ -129,9 +127,7 @@ public class pop_pet_stone_buy : MonoBehaviour
 
         if (m_Soul > 0)
         {
-            if (DEF.Soul >= m_Soul)
-                DEF.UseSoul(-m_Soul);
-            else
+            if (DEF.Soul < m_Soul)
             {
                 m_POP.Open("alert_less_soul");
                 return;
@@ -140,14 +136,19 @@ public class pop_pet_stone_buy : MonoBehaviour
 
         if (m_Ruby > 0)
         {
-            if (DEF.Ruby >= m_Ruby)
-                DEF.UseRuby(-m_Ruby);
-            else
+            if (DEF.Ruby < m_Ruby)
             {
                 m_POP.Open("alert_less_ruby");
                 return;
             }
         }
+
+        if (m_Cash > 0)
+            DEF.UseCash(-m_Cash);
+        if (m_Soul > 0)
+            DEF.UseSoul(-m_Soul);
+        if (m_Ruby > 0)
+            DEF.UseRuby(-m_Ruby);
 
         // 돌맹이 획득
         int nIndex = DEF_Balancing_Pet.getStoneListIndex(DEF.gPetBuyStoneSort[m_BuyList])* 5;
