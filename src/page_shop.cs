@@ -131,6 +131,7 @@ public class page_shop : MonoBehaviour
     public void Open(int nTap, int nJewel)
     {
         gameObject.SetActive(true);
+        m_OnClick = false;
         gFocusJewel = -1;
         if(nTap == 0)
         {

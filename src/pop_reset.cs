@@ -112,6 +112,8 @@ public class pop_reset : MonoBehaviour {
         gameObject.SetActive(true);
 
         m_OpenTimer = 1;
+        m_OnClickReset = false;
+        m_OnClickNO = false;
 
         m_UIPOPYet.gameObject.SetActive(false);
         m_UIBase.gameObject.SetActive(true);
