@@ -75,13 +75,13 @@ public class pop_soul_gatcha_ring : MonoBehaviour
 				}
 			}
 			
-			// If no stone rolled above the lowest band, one random slot is set to 3, which is the
-			// lowest big-draw grade.
+			// If no stone rolled above the lowest band, one random slot is set to 6, which is the
+			// lowest grade of the next band.
 			if(!tGradeCheck)
 			{
 				int i	= (Random.Range(0,100000) % 10000 ) % m_Index.Length;
 				
-				m_Grade[i]	= 3;
+				m_Grade[i]	= 6;
 			}
 		}
 		else
