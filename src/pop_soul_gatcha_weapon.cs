@@ -65,6 +65,7 @@ public class pop_soul_gatcha_weapon : MonoBehaviour
 			}
 			
 			DEF.SoulWeaponListAdd(nSort,new struct_soulmode_weapon(tLevel,tGrade,0,0,0));
+			DEF.SAVE ();
 			
 			m_UIJustOneIcon.spriteName	= DEF_Balancing_SoulMode.SpriteNameWeapon(tLevel,tGrade);
 			
