@@ -147,6 +147,8 @@ public class pop_soul_gradeup : MonoBehaviour
 
 	public void Close()
 	{
+		OnClick_UndoCard();
+		
 		gameObject.SetActive(false);
 		
 		m_POPList.RefreshSelf();
