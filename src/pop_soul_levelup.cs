@@ -434,11 +434,12 @@ public class pop_soul_levelup : MonoBehaviour {
 		}
 
 		// 예약한 카드 반영
+		m_NextLevel = Mathf.Min(m_NextLevel, m_LevelMax);
 		DEF.SoulWeaponList(m_Weapon)[m_ListIndex].Level = (int)m_NextLevel;
 		// Only the remainder is kept as the card's experience, so with exp 250 and cost 100 the
-		// card stores 50 after rising two levels. The level written above is not clamped to
-		// m_LevelMax here.
-		DEF.SoulWeaponList(m_Weapon)[m_ListIndex].Exp = m_Exp % m_LevelExpBounce;
+		// card stores 50 after rising two levels. The level written above is clamped to
+		// m_LevelMax, and no experience is kept at that level.
+		DEF.SoulWeaponList(m_Weapon)[m_ListIndex].Exp = m_IsLevelMax ? 0 : m_Exp % m_LevelExpBounce;
 
 		// 사용할 때 레벨업에 사용된 카드들 제거
 		for(int i = 0; i < m_UsedCardList.Length; i++) {

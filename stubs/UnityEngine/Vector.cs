@@ -63,6 +63,7 @@ namespace UnityEngine
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
+		public static float Min(float a, float b) { return a < b ? a : b; }
 	}
 
 	public static class Random

@@ -120,6 +120,13 @@ public class SoulDungeonTests
 		Assert.True(Sword.Level == 2 && Sword.Exp == 2);
 		Play.Do("tap " + U + " Close", "tap " + L + " OnClick_Close");
 		Assert.Equal(2, DEF.SoulWeaponList(DEF.SoulWeapon.SWORD).Count);
+		// Experience past the grade's top level (10) stops there, with none left over.
+		ToSoulList(() => { Add(DEF.SoulWeapon.SWORD, 0, 0, 0, 9, true); Add(DEF.SoulWeapon.SWORD, 6, 0, 0, 0); });
+		Play.Do("tap " + L + " OnClick_OpenLevelUP");
+		Tap(U + GRID, 0, "OnClick_Select");
+		Tap(U + GRID, 0, "OnClick_Select");
+		Play.Do("tap " + U + " OnClick_LevelUP", "tap " + U + " OnClick_LevelUP");
+		Assert.True(Sword.Level == 10 && Sword.Exp == 0);
 	}
 
 	[Fact]
