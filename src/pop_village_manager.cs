@@ -180,6 +180,11 @@ public class pop_village_manager : MonoBehaviour
 		m_UIName.text		= GLOBAL.VILLAGE_NAME[nIndex] ;
 	}
 
+	void OnDisable()
+	{
+		m_Touch	= false ;
+	}
+
 	// Update is called once per frame
 	void Update () 
 	{
