@@ -45,6 +45,7 @@ public class pop_weapon_upgrade : MonoBehaviour {
 
 	int m_Cash = 0;
 	int m_UpgradeTimer;
+	bool m_Closing = false;
 
 	Vector3 m_TempVec;
 	
@@ -127,6 +128,7 @@ public class pop_weapon_upgrade : MonoBehaviour {
 		RefreshInfo();
 		m_OpenTimer = 1;
 		m_UpgradeTimer = 0;			
+		m_Closing = false;
 	}
 	
 	/// <summary>
@@ -152,8 +154,9 @@ public class pop_weapon_upgrade : MonoBehaviour {
 		if(m_OpenTimer > 0)
 			return;
 		
-		if(m_UpgradeTimer == 0)
+		if(m_UpgradeTimer == 0 && !m_Closing)
 		{
+			m_Closing = true;
 			int nTarget = DEF.GetHeroWeaponPlus(m_Weapon) + 1;
 			// Only the sword also updates page_hero.gSword.
 			if(m_Weapon == DEF.WEAPON.SWORD)	page_hero.gSword = nTarget;
@@ -406,6 +409,8 @@ public class pop_weapon_upgrade : MonoBehaviour {
 		if(nWeaponPlus+1 >= DEF_Balancing_Weapon.MAX(m_Weapon))
 		{
 			m_POPMax.gameObject.SetActive(true);
+			m_UIItemChange.gameObject.SetActive(false);
+			m_UICoin.gameObject.SetActive(false);
 			return;
 		}
 

@@ -67,7 +67,8 @@ public class HeroVillageTests
 		Assert.Equal("1.58A", Play.Label(HERO + "/pop_weapon_upgrade/pop/coin"));
 		Play.Do("tap " + HERO + "/pop_weapon_upgrade OnClick_UpgradeCoin", "wait 5");
 		Assert.Equal("LV.2", Play.Label(HERO + "/pop_weapon_upgrade/pop/change/item_change/plus"));
-		Play.Do("tap " + HERO + "/pop_weapon_upgrade OnClick_Close", "wait 1");
+		// OK tapped twice before the popup closes: one level for the one payment.
+		Play.Do("tap " + HERO + "/pop_weapon_upgrade OnClick_Close", "tap " + HERO + "/pop_weapon_upgrade OnClick_Close", "wait 1");
 		Assert.True(DEF.GetHeroWeaponPlus(DEF.WEAPON.SWORD) == 1 && DEF.gBestSword == 1 && page_hero.gSword == 1 && DEF.Coin == 420);
 		Assert.False(Shown(HERO + "/pop_weapon_upgrade"));
 		// Below the best level already reached, the row upgrades at once, without the popup.
