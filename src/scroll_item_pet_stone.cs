@@ -53,8 +53,8 @@ public class scroll_item_pet_stone : MonoBehaviour {
 		itemType = Random.Range (0, 250);
 
 		// Drawn from 0 to 249: up to 30 gives tier 0, 31 to 150 tier 1, 151 to 155 tier 2, the
-		// rest tier 3. The same draw then picks the price below, so the price checks only see
-		// values already inside the tier's range.
+		// rest tier 3. The same draw then picks the price below for tiers 0 to 2, so those price
+		// checks only see values already inside the tier's range; tier 3 draws its own price.
 		if( itemType <= 30 )				DEF.gPetBuyStoneIndex[m_Index] = 0;
 		else if( itemType <= 150 )			DEF.gPetBuyStoneIndex[m_Index] = 1;
 		else if( itemType <= 155 )			DEF.gPetBuyStoneIndex[m_Index] = 2;
@@ -87,7 +87,7 @@ public class scroll_item_pet_stone : MonoBehaviour {
 		else if( DEF.gPetBuyStoneIndex[m_Index] == 3 )
 		{
 			// 해금불가능 : 루비, 캐쉬.
-			if( itemType < 80 )		DEF.gPetBuyStonePrice[m_Index] = 300100;
+			if( Random.Range (0, 100) < 80 )	DEF.gPetBuyStonePrice[m_Index] = 300100;
 			else					DEF.gPetBuyStonePrice[m_Index] = 103000;
 		}
 
