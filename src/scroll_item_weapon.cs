@@ -43,9 +43,9 @@ public class scroll_item_weapon : MonoBehaviour {
 	/// covered, so a shortfall leaves the inventory untouched.
 	/// </summary>
 	public void OnClick_Ready() {
-		// Necklace rows past the ninth stay closed until gRankingItem[0] exceeds m_Index-9; for
-		// example, row 12 needs a value above 3.
-		if(m_Weapon == DEF.WEAPON.NECKLESS && DEF.gRankingItem[0] <= m_Index-9) {
+		// Necklace rows from index 10 stay closed until gRankingItem[0] exceeds m_Index-10; for
+		// example, row 12 needs a value above 2.
+		if(m_Weapon == DEF.WEAPON.NECKLESS && m_Index >= 10 && DEF.gRankingItem[0] <= m_Index-10) {
 			m_POPNecklessYet.Play();
 			return;
 		}
@@ -262,8 +262,7 @@ public class scroll_item_weapon : MonoBehaviour {
 			tempMax = 10;
 		}
 		if(m_Index == DEF.GetHeroWeaponPlus(m_Weapon) && m_Index < tempMax) {
-			// Uses index minus 10 here, while the click check uses minus 9, so the two checks
-			// differ by one level.
+			// Uses index minus 10 here, the same as the click check.
 			if(m_Weapon == DEF.WEAPON.NECKLESS && m_Index >= 10 && DEF.gRankingItem[0] <= m_Index-10) {
 				m_UIButtonYet.gameObject.SetActive(true);
 				m_UIButtonYetLevel.gameObject.SetActive(true);
@@ -359,7 +358,7 @@ public class scroll_item_weapon : MonoBehaviour {
 					return false;
 				}
 			}
-			if(m_Weapon == DEF.WEAPON.NECKLESS && m_Index >= 9 && DEF.gRankingItem[0] <= m_Index-9) {
+			if(m_Weapon == DEF.WEAPON.NECKLESS && m_Index >= 10 && DEF.gRankingItem[0] <= m_Index-10) {
 				return false;
 			}
 			if(m_JewelInfo != null && m_Index == DEF.GetHeroWeaponPlus(m_Weapon)) {

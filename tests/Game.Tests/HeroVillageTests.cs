@@ -53,6 +53,12 @@ public class HeroVillageTests
 		DEF.gJewel[0] = 100000;
 		Row(HERO + "/scroll_2/Grid", 10).GetComponent<scroll_item_weapon>().OnClick_Ready();
 		Assert.True(Shown(HERO + "/pop_neckless_yet") && DEF.GetHeroWeaponLock(DEF.WEAPON.NECKLESS) == 10 && DEF.gJewel[0] == 100000);
+		// At the item level its lock names (LV.1), the row shows its jewels and takes them.
+		DEF.gRankingItem[0] = 1;
+		for (int i = 0; i < DEF.gJewel.Length; i++) DEF.gJewel[i] = 1000000000;
+		Play.Do("tap " + HERO + " OnClick_Tap_Neckless");
+		Row(HERO + "/scroll_2/Grid", 10).GetComponent<scroll_item_weapon>().OnClick_Ready();
+		Assert.Equal(11, DEF.GetHeroWeaponLock(DEF.WEAPON.NECKLESS));
 	}
 
 	[Fact]
