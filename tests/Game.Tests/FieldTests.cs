@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The field (JOBS §F): the idle fight, drops, boosts, blessings, stat popups and the bank.
+// The field: the idle fight, drops, boosts, blessings, stat popups and the bank.
 public class FieldTests
 {
 	const string FIELD = "UI Root/screen_game/page_field";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Hero, upgrades and village (JOBS §H, §U, §V), played through the host's loop.
+// Hero, upgrades and village, played through the host's loop.
 public class HeroVillageTests
 {
 	const string HERO = "UI Root/screen_game/page_hero";
@@ -34,7 +34,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void H1_JewelsUnlockTheNextTierAndAShortfallOrTheRankingLockSpendsNothing()
+	public void JewelsUnlockTheNextTierAndAShortfallOrTheRankingLockSpendsNothing()
 	{
 		Play.ToField(() => { DEF.gEventIndex = 2; DEF.gWeaponPlus[1] = DEF.gWeaponLock[1] = 10; });
 		Play.Do("tap UI Root/screen_game/page_field OnClick_GoHero");
@@ -62,7 +62,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void H2_GoldUpgradesThroughThePopupOrDirectlyBelowTheBestAndTheLookIsChosenFromReachedSwords()
+	public void GoldUpgradesThroughThePopupOrDirectlyBelowTheBestAndTheLookIsChosenFromReachedSwords()
 	{
 		Play.ToField(() => { DEF.gEventIndex = 2; DEF.gWeaponLock[0] = 1; DEF.Coin = 1579; });
 		string tRow = HERO + "/scroll_1/Grid/item(Clone)";
@@ -88,7 +88,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void H3_TheManagersAutoUpgradeRunsUpToTheBestSwordAndStaysOnAfterARestart()
+	public void TheManagersAutoUpgradeRunsUpToTheBestSwordAndStaysOnAfterARestart()
 	{
 		Play.ToField(() => { DEF.gEventIndex = 2; DEF.gBestSword = 3; DEF.Coin = 1000000;
 			DEF.gJewel[0] = DEF.gJewel[1] = DEF.gJewel[2] = 100000; });
@@ -106,7 +106,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void U1_SkillsTakeGemsThroughTheConfirmAndBonusesTakeEmblemsByTapOrHold()
+	public void SkillsTakeGemsThroughTheConfirmAndBonusesTakeEmblemsByTapOrHold()
 	{
 		Play.ToField(() => { DEF.gEventIndex = 7; DEF.Cash = 450; DEF.Emble = 250; });
 		string tGrid = UP + "/in_page_upgrade/Scroll View/Grid";
@@ -127,7 +127,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void U2_TwoNecklacesMergeForGemsAndTheBagOpensPastStage500()
+	public void TwoNecklacesMergeForGemsAndTheBagOpensPastStage500()
 	{
 		DEF_Balancing_Emble.HONOR_EMBLE tAtt = DEF_Balancing_Emble.HONOR_EMBLE.PET_ATT;
 		Play.ToField(() => { DEF.gEventIndex = 7; DEF.Cash = 99; DEF.gNewBestStage = 100;
@@ -147,7 +147,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void U3_DrawsCostMoreInTheServerDayWindowAndItsEndResetsThePrice()
+	public void DrawsCostMoreInTheServerDayWindowAndItsEndResetsThePrice()
 	{
 		Play.ToField(() => { DEF.gEventIndex = 7; DEF.Dimention = 350; });
 		string tDim = UP + "/pop_dimention";
@@ -165,7 +165,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void V1_TenTapsOnTheFirstVisitBuildTheVillage()
+	public void TenTapsOnTheFirstVisitBuildTheVillage()
 	{
 		Play.NewPhone();
 		Play.Do("wait 12");
@@ -182,7 +182,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void V2_ShopsUpgradeForGoldByTapOrAutoAndPayWhenTheirTimerEnds()
+	public void ShopsUpgradeForGoldByTapOrAutoAndPayWhenTheirTimerEnds()
 	{
 		Play.ToField(() => { DEF.SetVillageBuildingLevel(0, 1); DEF.Coin = 53; });
 		village_up_button tTouch = Row(VIL + "/scroll/Grid", 0).Find("button").Find("touch").GetComponent<village_up_button>();
@@ -208,7 +208,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void V3_ManagersAreHiredInTurnForGoldOrGemsAndStartTheirShop()
+	public void ManagersAreHiredInTurnForGoldOrGemsAndStartTheirShop()
 	{
 		Play.ToField(() => { DEF.SetVillageBuildingLevel(0, 1); DEF.Coin = 499; DEF.Cash = 199; });
 		string tMan = VIL + "/pop_village_manager";
@@ -227,7 +227,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void V4_GemsFinishARunningShopTimerForOneSale()
+	public void GemsFinishARunningShopTimerForOneSale()
 	{
 		Play.ToField(() => { DEF.SetVillageBuildingLevel(0, 1); DEF.Cash = 9; });
 		string tCash = VIL + "/pop_village_cash";
@@ -243,7 +243,7 @@ public class HeroVillageTests
 	}
 
 	[Fact]
-	public void V5_TheManagerJoinsOnlyWhenTheThreeGoalsAreMetAndOpensTheManagerFeatures()
+	public void TheManagerJoinsOnlyWhenTheThreeGoalsAreMetAndOpensTheManagerFeatures()
 	{
 		Play.ToField(() => { DEF.SetVillageBuildingLevel(0, 1); DEF.gEventIndex = 7; DEF.gResetCount = 10; DEF.gNewBestStage = 500; DEF.gBestSword = 39; });
 		string tMan = "UI Root/screen_game/pop_manager/pop";

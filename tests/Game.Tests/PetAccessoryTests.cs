@@ -3,7 +3,7 @@ using ScottGarland;
 using UnityEngine;
 using Xunit;
 
-// Pets (JOBS §P), accessories (§A) and jewels (§J), each job driven from the field as a player would.
+// Pets, accessories and jewels, each job driven from the field as a player would.
 public class PetAccessoryTests
 {
 	const string PET = "UI Root/screen_game/page_pet";

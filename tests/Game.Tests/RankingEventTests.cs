@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Ranking (JOBS §R), events, gifts, missions, friends and coupons (JOBS §E), and the server stand-in's
-// ranking list and cloud save (issue 9).
+// Ranking, events, gifts, missions, friends and coupons, and the server stand-in's ranking list and
+// cloud save.
 public class RankingEventTests
 {
 	const string RANK = "UI Root/screen_game/pop_ranking";

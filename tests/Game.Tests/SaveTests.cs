@@ -2,7 +2,7 @@ using ScottGarland;
 using UnityEngine;
 using Xunit;
 
-// DEF's rules (issue 4): the callers refuse spending more than is held; a save comes back whole; a first start begins at the start.
+// DEF's rules: the callers refuse spending more than is held; a save comes back whole; a first start begins at the start.
 public class SaveTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The missing screens of issue 7 that no area's tests reach: each from the start, through the code that opens it.
+// The screens that no area's tests reach: each from the start, through the code that opens it.
 public class ScreenTests
 {
 	const string QUIT = "UI Root/Camera/pop_game_over";

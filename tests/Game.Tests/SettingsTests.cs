@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Settings, cloud, recovery, quitting, rebirth and the tutorial (JOBS §C, §RS, §T).
+// Settings, cloud, recovery, quitting, rebirth and the tutorial.
 public class SettingsTests
 {
 	const string SET = "UI Root/screen_game/page_field/pop_setting";

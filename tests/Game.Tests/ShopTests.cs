@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The shop, purchases and ads (JOBS §SH): billing answers unpaid unless a test's own call says paid.
+// The shop, purchases and ads: billing answers unpaid unless a test's own call says paid.
 public class ShopTests
 {
 	const string SHOP = "UI Root/screen_game/page_shop";

@@ -4,7 +4,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-// Soul weapons (JOBS §S) and the dungeons and PvP (JOBS §D).
+// Soul weapons and the dungeons and PvP.
 public class SoulDungeonTests
 {
 	const string D = "UI Root/screen_game/page_field/pop_select_dungeon";

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The start (JOBS §I): splash, story, title, field; a restart comes back to the same progress.
+// The start: splash, story, title, field; a restart comes back to the same progress.
 public class StartTests
 {
 	const string CAM = "UI Root/Camera", INTRO = CAM + "/screen_intro", STORY = CAM + "/Story", NET = CAM + "/MyCheckTimeCheat/network";

@@ -3,7 +3,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// The rules beside DEF that the jobs rest on (issue 6).
+// The rules beside DEF that the jobs rest on.
 public class TableTests
 {
 	[Fact]

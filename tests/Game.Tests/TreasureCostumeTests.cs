@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Relics, treasure chests, costumes, wings, manager weapons (JOBS §X) and the time guard, analytics and language (§O).
+// Relics, treasure chests, costumes, wings, manager weapons and the time guard, analytics and language.
 public class TreasureCostumeTests
 {
 	const string FIELD = "UI Root/screen_game/page_field";
