@@ -129,15 +129,15 @@ public static partial class DEF
 		else		StateFromText(gRuleNames, nSave);
 		int[] tSet = new int[gSetAccesory.Length * 3];
 		for(int i = 0; i < tSet.Length; i++)	tSet[i] = gSetAccesory[i / 3][i % 3];
-		A(nSave, nOut, "gSetAccesory", tSet);
+		StateArray(nSave, nOut, "gSetAccesory", tSet);
 		for(int i = 0; i < tSet.Length; i++)	gSetAccesory[i / 3][i % 3] = tSet[i];
 
-		A(nSave, nOut, "gCostumeAuto", gCostumeAuto);
-		A(nSave, nOut, "gCostumeCash", gCostumeCash);
-		A(nSave, nOut, "gCostumeEmble", gCostumeEmble);
+		StateArray(nSave, nOut, "gCostumeAuto", gCostumeAuto);
+		StateArray(nSave, nOut, "gCostumeCash", gCostumeCash);
+		StateArray(nSave, nOut, "gCostumeEmble", gCostumeEmble);
 		int[] tCostume = { gFocusArmor, gFocusHelmet, gFocusShirt, gFocusPants, gFocusSock, gFocusWing, gFocusManager,
 			gStoneArmor, gStoneHelmet, gStoneShirt, gStonePants, gStoneSock, gStoneWing, gStoneManager, gCheckArmor11, gCheckHelmet11 };
-		A(nSave, nOut, "gCostumeState", tCostume);
+		StateArray(nSave, nOut, "gCostumeState", tCostume);
 		gFocusArmor = tCostume[0]; gFocusHelmet = tCostume[1]; gFocusShirt = tCostume[2]; gFocusPants = tCostume[3];
 		gFocusSock = tCostume[4]; gFocusWing = tCostume[5]; gFocusManager = tCostume[6];
 		gStoneArmor = tCostume[7]; gStoneHelmet = tCostume[8]; gStoneShirt = tCostume[9]; gStonePants = tCostume[10];
@@ -158,7 +158,7 @@ public static partial class DEF
 			int[] tValue = { tOne.Index, tOne.Level, tOne.Plus, tOne.State, tOne.Skill, tOne.Exp };
 			System.Array.Copy(tValue, 0, tPets, i * 6, 6);
 		}
-		A(nSave, nOut, "gPetList", tPets);
+		StateArray(nSave, nOut, "gPetList", tPets);
 		if(!nOut && nSave.ContainsKey("gPetList"))
 		{
 			for(int i = 0; i < gPetList.Length; i++)
@@ -172,7 +172,7 @@ public static partial class DEF
 				tOne.LoadExp(tPets[i * 6 + 5]);
 			}
 		}
-		A(nSave, nOut, "gPetBuyList", gPetBuyList);
+		StateArray(nSave, nOut, "gPetBuyList", gPetBuyList);
 
 		for(int i = 0; i < gSoulWeaponList.Length; i++)
 		{
@@ -199,10 +199,10 @@ public static partial class DEF
 			}
 		}
 
-		A(nSave, nOut, "gVillage", gVillage);
+		StateArray(nSave, nOut, "gVillage", gVillage);
 	}
 
-	static void A(Dictionary<string, string> nSave, bool nOut, string nKey, System.Array nArray)
+	static void StateArray(Dictionary<string, string> nSave, bool nOut, string nKey, System.Array nArray)
 	{
 		if(nOut)
 		{
@@ -214,9 +214,9 @@ public static partial class DEF
 		int tCols = nArray.Rank == 2 ? nArray.GetLength(1) : nArray.Length;
 		for(int i = 0; i < nArray.Length && i < tPart.Length; i++)
 		{
-			if(!int.TryParse(tPart[i], out int tN))	continue;
-			if(nArray.Rank == 2)	nArray.SetValue(tN, i / tCols, i % tCols);
-			else			nArray.SetValue(tN, i);
+			if(!int.TryParse(tPart[i], out int tValue))	continue;
+			if(nArray.Rank == 2)	nArray.SetValue(tValue, i / tCols, i % tCols);
+			else			nArray.SetValue(tValue, i);
 		}
 	}
 	#endregion

@@ -92,9 +92,9 @@ public class Monster : MonoBehaviour
 		if(m_State == DRAW.ATTACK)
 		{
 			// Steps 0.06 toward the hero for 4 frames and back for 4.
-			int t = m_Timer - 1;
-			m_TempVec.x -= 0.06f * (t <= 4 ? t : 8 - t);
-			if(t >= 8)
+			int tFrame = m_Timer - 1;
+			m_TempVec.x -= 0.06f * (tFrame <= 4 ? tFrame : 8 - tFrame);
+			if(tFrame >= 8)
 			{
 				Finish();
 				return;
