@@ -151,7 +151,7 @@ public static partial class DEF
 	#endregion
 
 	#region JEWEL
-	public static BigInteger[]	gJewel				= NewBig(9);
+	public static BigInteger[]	gJewel				= NewBig(DEF_Balancing_Jewel.JEWEL_MAX);
 	public static int			gJewelBagLevel;
 	public static int			gJewelTarget;
 	public static int			gJewelAutoTicket;
@@ -527,10 +527,10 @@ public static partial class DEF
 
 	#region VILLAGE
 	public static int			gBankLevel, gManagerLevel, gVillageManager;
-	public static int[,]		gVillage			= new int[25, 2];
-	public static long[]		gVillageTime		= new long[25];
+	public static int[,]		gVillage			= new int[DEF_Balancing_Village.MAX_VILLAGE, 2];
+	public static long[]		gVillageTime		= new long[DEF_Balancing_Village.MAX_VILLAGE];
 	public static int			Dimention, gDimentionCount;
-	public static int[]			gDimention			= new int[30];
+	public static int[]			gDimention			= new int[pop_dimention.MAX_DIMENTION];
 
 	public static int VillageBuildingLevel(int nIndex)			{ return gVillage[nIndex, 0]; }
 	public static void SetVillageBuildingLevel(int nIndex, int nLevel)	{ gVillage[nIndex, 0] = nLevel; }
@@ -539,7 +539,7 @@ public static partial class DEF
 
 	public static void BankLevelUP()
 	{
-		if(gBankLevel < 9)	gBankLevel++;
+		if(gBankLevel < DEF_Balancing.BANK_MAX_LEVEL)	gBankLevel++;
 	}
 	#endregion
 }

@@ -6,7 +6,8 @@
 /// </summary>
 public class DEF_Accesory
 {
-	static readonly int[] SKILL = { 14, 16, 21, 23, 31, 32, 35, 36 };
+	static readonly int[] SKILL = { DEF_Balancing_Pet.PS1_PET_ATT_WE, DEF_Balancing_Pet.PS1_PET_CRT_WE, DEF_Balancing_Pet.PS2_HERO_ATT, DEF_Balancing_Pet.PS2_HERO_CRT,
+		DEF_Balancing_Pet.PS3_EMBLE, DEF_Balancing_Pet.PS3_SHOP_SELL_GOLD, DEF_Balancing_Pet.PS3_MONSTER_JEWEL, DEF_Balancing_Pet.PS3_MONSTER_GOLD };
 
 	// Effect of one ring by grade 1..6, as a fraction (0.1 is +10%).
 	static readonly int[] EFFECT_PERCENT = { 10, 20, 40, 80, 160, 320 };
@@ -44,14 +45,14 @@ public class DEF_Accesory
 	{
 		switch( AccessorySkill( nKind ) )
 		{
-		case 14:	return GLOBAL.PET_SKILL_TEXT_PS1_PET_ATT_WE;
-		case 16:	return GLOBAL.PET_SKILL_TEXT_PS1_PET_CRT_WE;
-		case 21:	return GLOBAL.PET_SKILL_TEXT_PS2_HERO_ATT;
-		case 23:	return GLOBAL.PET_SKILL_TEXT_PS2_HERO_CRT;
-		case 31:	return GLOBAL.PET_SKILL_TEXT_PS3_EMBLE;
-		case 32:	return GLOBAL.PET_SKILL_TEXT_PS3_SHOP_SELL_GOLD;
-		case 35:	return GLOBAL.PET_SKILL_TEXT_PS3_MONSTER_JEWEL;
-		case 36:	return GLOBAL.PET_SKILL_TEXT_PS3_MONSTER_GOLD;
+		case DEF_Balancing_Pet.PS1_PET_ATT_WE:	return GLOBAL.PET_SKILL_TEXT_PS1_PET_ATT_WE;
+		case DEF_Balancing_Pet.PS1_PET_CRT_WE:	return GLOBAL.PET_SKILL_TEXT_PS1_PET_CRT_WE;
+		case DEF_Balancing_Pet.PS2_HERO_ATT:	return GLOBAL.PET_SKILL_TEXT_PS2_HERO_ATT;
+		case DEF_Balancing_Pet.PS2_HERO_CRT:	return GLOBAL.PET_SKILL_TEXT_PS2_HERO_CRT;
+		case DEF_Balancing_Pet.PS3_EMBLE:	return GLOBAL.PET_SKILL_TEXT_PS3_EMBLE;
+		case DEF_Balancing_Pet.PS3_SHOP_SELL_GOLD:	return GLOBAL.PET_SKILL_TEXT_PS3_SHOP_SELL_GOLD;
+		case DEF_Balancing_Pet.PS3_MONSTER_JEWEL:	return GLOBAL.PET_SKILL_TEXT_PS3_MONSTER_JEWEL;
+		case DEF_Balancing_Pet.PS3_MONSTER_GOLD:	return GLOBAL.PET_SKILL_TEXT_PS3_MONSTER_GOLD;
 		}
 		return string.Empty;
 	}
@@ -78,14 +79,14 @@ public class DEF_Accesory
 			}
 			int tGrade = DEF.getAccesoryGrade( tKind );
 			double tUp = 1;
-			if( tGrade >= 3 && nSkill == 32 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3SHOP_RING );
-			if( tGrade >= 3 && nSkill == 35 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3JELWE_RING );
-			if( tGrade >= 3 && nSkill == 21 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3HEROATT_RING );
-			if( tGrade >= 4 && nSkill == 31 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_4EMBLE_RING );
+			if( tGrade >= 3 && nSkill == DEF_Balancing_Pet.PS3_SHOP_SELL_GOLD )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3SHOP_RING );
+			if( tGrade >= 3 && nSkill == DEF_Balancing_Pet.PS3_MONSTER_JEWEL )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3JELWE_RING );
+			if( tGrade >= 3 && nSkill == DEF_Balancing_Pet.PS2_HERO_ATT )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_3HEROATT_RING );
+			if( tGrade >= 4 && nSkill == DEF_Balancing_Pet.PS3_EMBLE )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_4EMBLE_RING );
 			if( tGrade >= 5 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_5ALL_RING );
 			if( tGrade >= 6 )	tUp += Datamanager.getPetSkillAbillity( DEF_Balancing_Pet.PS5_6ALL_RING );
-			if( tGrade >= 5 && ( ( nSkill == 32 && Set4( DEF_COSTUME.SORT.SHIRT ) ) || ( nSkill == 36 && Set4( DEF_COSTUME.SORT.PANTS ) )
-				|| ( nSkill == 35 && Set4( DEF_COSTUME.SORT.SOCK ) ) ) )
+			if( tGrade >= 5 && ( ( nSkill == DEF_Balancing_Pet.PS3_SHOP_SELL_GOLD && Set4( DEF_COSTUME.SORT.SHIRT ) ) || ( nSkill == DEF_Balancing_Pet.PS3_MONSTER_GOLD && Set4( DEF_COSTUME.SORT.PANTS ) )
+				|| ( nSkill == DEF_Balancing_Pet.PS3_MONSTER_JEWEL && Set4( DEF_COSTUME.SORT.SOCK ) ) ) )
 			{
 				tUp += 1;
 			}
