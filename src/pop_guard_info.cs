@@ -176,16 +176,11 @@ public class pop_guard_info : MonoBehaviour
 	void RefreshSetButton()
 	{
 		int			tLevel = 	DEF_COSTUME.Level( m_Sort , m_Index ) ;
-		// When the piece is not owned there is no set button, and the upgrade button sits centered
-		// at x 0.
-		if ( tLevel == 0 ){
-			m_UIButtonSet.gameObject.SetActive( false );
-			m_TempVec.Set( 0 , -231 , 0 );
-			m_UIButtonUp.transform.localPosition = ( m_TempVec );
-		}else{
-			m_UIButtonSet.gameObject.SetActive( false );
-			m_TempVec.Set( 0 , -231 , 0 );
-			m_UIButtonUp.transform.localPosition = ( m_TempVec );
+		// Without a set button the upgrade button sits centered at x 0; an unowned piece has none.
+		m_UIButtonSet.gameObject.SetActive( false );
+		m_TempVec.Set( 0 , -231 , 0 );
+		m_UIButtonUp.transform.localPosition = ( m_TempVec );
+		if ( tLevel != 0 ){
 			if ( m_Sort == DEF_COSTUME.SORT.ARMOR ){
 				// Only armor with an index under 5 gets the set button, placed at x 80 beside the
 				// upgrade button moved to x -80.
