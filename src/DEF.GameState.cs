@@ -383,6 +383,12 @@ public static partial class DEF
 	}
 
 	// Old item sorts: 1 base, 2 power-up stone, 3 blessed stone.
+	public static void UseSoulItemElse_OLD(int nSort, int nCount)
+	{
+		if(nSort == 1)			gSoulItemBase += nCount;
+		else if(nSort == 2)		gSoulItemPlus += nCount;
+		else if(nSort == 3)		gSoulItemPlusBless += nCount;
+	}
 	#endregion
 
 	#region DUNGEON

@@ -438,7 +438,6 @@ public class DEF_Balancing_Monster : MonoBehaviour {
 				gMonsterHPOffset				/= gDivide;
 			}
 			else if ( m_Stage < DEF.STAGE ) {
-				m_Stage			= DEF.STAGE;
 				if ( m_Stage < 20 ) {
 					gMonsterHPOffset		*= 120;
 				}
@@ -457,6 +456,7 @@ public class DEF_Balancing_Monster : MonoBehaviour {
 				// Truncates every step, so repeated single-stage advances can drift slightly below
 				// a full recompute.
 				gMonsterHPOffset				/= 100;
+				m_Stage			= DEF.STAGE;
 			}				
 			// Buff reductions below work on a copy, so the cached per-stage offset is never
 			// reduced by them.

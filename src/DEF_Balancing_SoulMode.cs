@@ -510,10 +510,8 @@ public class DEF_Balancing_SoulMode : MonoBehaviour {
         int nSetValue = GetSetValue(DEF.SoulWeapon.ARMOR, 
             DEF.GetFocusSoulWeapon(DEF.SoulWeapon.ARMOR).Set, Grade);
 
-        // Armour contributes its first and second non-zero stats to both DEF and HP; with its row
-        // order these are DEF then HP, so offset 2 only counts if both are non-zero.
+        // Armour's row holds DEF then HP: its first non-zero stat is its DEF, the second its HP.
         nDEF += MainValue_Get(1, Weapon, Grade, Plus, Level, nSetValue);
-        nDEF += MainValue_Get(2, Weapon, Grade, Plus, Level, nSetValue);
       }
 
       // Unlike ATT and CRT, the DEF option is applied even when no shield or armour is equipped,
@@ -548,7 +546,6 @@ public class DEF_Balancing_SoulMode : MonoBehaviour {
         int nSetValue = GetSetValue(DEF.SoulWeapon.ARMOR, 
             DEF.GetFocusSoulWeapon(DEF.SoulWeapon.ARMOR).Set, Grade);
 
-        HP += MainValue_Get(1, Weapon, Grade, Plus, Level, nSetValue);
         HP += MainValue_Get(2, Weapon, Grade, Plus, Level, nSetValue);
       }
 

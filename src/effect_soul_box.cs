@@ -75,7 +75,7 @@ public class effect_soul_box			:	MonoBehaviour
 			{
 				if(DEF.gSoulBoxTime==-1)
 				{
-					// nGet is read before the slot is cleared but is not used afterwards.
+					// nGet is read before the slot is cleared; the shop's result popup grants that box's reward.
 					int	nGet	=	DEF.gSoulBox[m_Index];
 
 					DEF.gSoulBox[m_Index]	=	0;
@@ -83,6 +83,7 @@ public class effect_soul_box			:	MonoBehaviour
 					DEF.gSoulBoxOpenIndex	=	-1;
 
 					DEF.SAVE();
+					m_POPShop.transform.Find("pop_soul_box_result").GetComponent<pop_soul_box_result>().Open(nGet);
 				}
 				else
 				{

@@ -286,7 +286,7 @@ public class pop_event_gift : MonoBehaviour
 			DEF.DEBUG(tweb.error);
 			DEF.gEventNormalUserTime = -1;
 		}		
-		else if(!string.IsNullOrEmpty(tweb.text))
+		else if(!string.IsNullOrEmpty(tweb.text) && !tweb.text.StartsWith("FAIL"))
 		{			
 			DEF.DEBUG(tweb.text);
 			

@@ -5,7 +5,7 @@ using ScottGarland;
 
 /// <summary>
 /// Sells three fixed gold bundles for cash. After a purchase the inner pop is hidden, and the
-/// window saves and closes after a frame count.
+/// window adds the gold, saves and closes after a frame count.
 /// </summary>
 public class pop_goldshop : MonoBehaviour
 {
@@ -64,8 +64,8 @@ public class pop_goldshop : MonoBehaviour
 		if ( DEF.Cash >= 10 ){
 			DEF.UseCash( -10 );
 			m_Gold = ( m_GoldStep1 );
-			// Starts the countdown. Update saves and closes 51 frames later, as the count runs
-			// from 1 to 52.
+			// Starts the countdown. Update adds the gold, saves and closes 51 frames later, as the
+			// count runs from 1 to 52.
 			m_UpGold = ( 1 );
 			m_UIPop.gameObject.SetActive( false );
 		}else{
@@ -115,6 +115,7 @@ public class pop_goldshop : MonoBehaviour
 		if ( m_UpGold > 0 ){
 			m_UpGold++;
 			if ( m_UpGold >= 52 ){
+				DEF.PlusCoin( m_Gold );
 				DEF.SAVE();
 				Close();
 			}

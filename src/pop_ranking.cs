@@ -321,6 +321,11 @@ public class pop_ranking : MonoBehaviour {
 	
 	public void OnClick_GetReward()
 	{
+		StartCoroutine(OnClick_GetReward_Start());
+	}
+
+	private IEnumerator OnClick_GetReward_Start()
+	{
 		if (m_POPRewardEmpty.gameObject.activeSelf == false) {
 			WWWForm tForm = new WWWForm();
 			tForm.AddField("page", "sc_rankpointget_ver3");
@@ -330,7 +335,7 @@ public class pop_ranking : MonoBehaviour {
 			tForm.AddField("today", DEF.gRankingNowStage);
 			tForm.AddField("before", DEF.gRankingBeforeBest);
 			WWW tWWW = new WWW("http://rankingserver.example/sc_gate_ver2", tForm);
-			do {} while (tWWW.isDone == false);
+			yield return tWWW;
 			if (tWWW.error == null) {
 				if (DEF.gRankingBeforeBest < DEF.gRankingNowStage) {
 					DEF.gRankingBeforeBest = DEF.gRankingNowStage;
@@ -853,7 +858,7 @@ public class pop_ranking : MonoBehaviour {
 						int tCashReward = DEF.gMyRank - 1;
 						
 						DEF.DEBUG("tCashReward : " + tCashReward);
-						DEF.DEBUG("m_RewardCash.Length : " + m_RewardCash.Length);
+						DEF.DEBUG("m_RewardCash.Length : " + m_RewardCash?.Length);
 						if (m_RewardCash != null && tCashReward < m_RewardCash.Length) {
 							m_UIMyRewardEmpty.gameObject.SetActive(false);
 							m_UIMyReward.gameObject.SetActive(true);
@@ -950,8 +955,8 @@ public class pop_ranking : MonoBehaviour {
 								tTemp = 9;
 							}
 							tNextReward = m_Reward[tTemp];
-							int tNextCash = m_RewardCash[m_RewardCash.Length - 1];
-							if (i < m_RewardCash.Length) {
+							int tNextCash = (m_RewardCash == null) ? 0 : m_RewardCash[m_RewardCash.Length - 1];
+							if (m_RewardCash != null && i < m_RewardCash.Length) {
 								tNextCash = m_RewardCash[i];
 							}
 							if (i < tMyTopLength) {
@@ -1006,7 +1011,7 @@ public class pop_ranking : MonoBehaviour {
 		WWWForm tForm = new WWWForm();
 		tForm.AddField("page", "sc_logCHEAT_Check");
 		tForm.AddField("phone", DEF_DEVICE.gTEL);
-		WWW tWWW = new WWW("http://rankingserver.example/sc_gate_ver2", tForm);
+		WWW tWWW = new WWW("https://rankingserver.example/sc_gate_ver2", tForm);
 		
 		yield return new WaitForSeconds(1f);
 		

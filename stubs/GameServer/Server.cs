@@ -267,7 +267,8 @@ namespace GameServer
 
 		string EventGet(Account nA)
 		{
-			if (EventGift == null || nA.EventStart == 0 || nA.EventGot || Now < nA.EventStart + 86400000L) return string.Empty;
+			if (EventGift == null || nA.EventStart == 0 || Now < nA.EventStart + 86400000L) return string.Empty;
+			if (nA.EventGot) return "FAIL$ALREADY";
 			nA.EventGot = true;
 			Gifts.Add(EventGift.For(nA.Id));
 			return "OK";

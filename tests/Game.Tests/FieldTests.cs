@@ -34,6 +34,15 @@ public class FieldTests
 		Assert.Equal(4, DEF.gHeroMonsterKillCount);
 		Assert.Equal(DEF_Balancing_Monster.getMonsterHP * 3, Field.MonsterMaxHP);
 		Assert.True(Field.MonsterHP < Field.MonsterMaxHP);
+
+		// From stage 19 to 20 the HP grows by stage 19's step, as counting every stage from the start does.
+		DEF.gHeroMonsterKillCount = 90;
+		DEF_Balancing_Monster.m_Stage = -1;
+		Assert.True(DEF_Balancing_Monster.getMonsterHP > 0);
+		DEF.gHeroMonsterKillCount = 95;
+		ScottGarland.BigInteger tStep = DEF_Balancing_Monster.getMonsterHP;
+		DEF_Balancing_Monster.m_Stage = -1;
+		Assert.True(tStep <= DEF_Balancing_Monster.getMonsterHP && DEF_Balancing_Monster.getMonsterHP <= tStep + 1);
 	}
 
 	[Fact]

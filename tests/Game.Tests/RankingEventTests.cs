@@ -82,6 +82,15 @@ public class RankingEventTests
 		Assert.Equal(tIds[1] + "@441", tList[tFirst + 1]);
 		Assert.Equal(tIds[2] + "@421", tList[tFirst + 2]);
 		Assert.Equal((tFirst + 3).ToString(), Play.Label(RANK + "/pop/rank_myinfo/title"));
+
+		// A league whose rewards hold no gems still shows the list and its top list.
+		DEF.gRankingReward = "100-90-80-70-60-50-40-30-20-10";
+		DEF.SAVE();
+		Play.Restart();
+		Play.Do("wait 12", START, "wait 6", "tap " + RANK + " Open", "wait 2");
+		Transform tTop = Row(RANK + "/pop/top_list/Scroll View/Grid", 0);
+		Assert.Equal(tList[0].Split('@')[0], tTop.Find("name").GetComponent<UILabel>().text);
+		Assert.False(tTop.Find("cash").gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -266,6 +275,10 @@ public class RankingEventTests
 			Assert.True(Shown(tPop + "/pop_wait/pop_success"));
 			Assert.Contains(Server.Gifts, g => g.Id == tCode && g.Count == 500);
 			Assert.Contains(Server.Gifts, g => g.Id == tCode && g.Count == 50);
+			// Claimed once already: the server's refusal is no second success.
+			DEF.gEventNormalUserTime = -1;
+			Play.Do("tap " + tPop + " OnClick_GetGift", "wait 1");
+			Assert.Equal(-1L, DEF.gEventNormalUserTime);
 		}
 		finally
 		{

@@ -74,6 +74,11 @@ public class SoulDungeonTests
 		Play.Do("tap " + L + " OnClick_Set", "tap " + H + " Close_pop_soul_list", "tap " + D + " OnClick_Close");
 		Assert.Equal("125", Play.Label(H + "/page1/info/title1/value"));
 		Assert.Contains("@125@10@5@16000@10@", Post("page=sc_soulweaponInfo_get_ver5&rankid=" + ID));
+		// Armour adds its DEF to the defence and its HP to the HP.
+		Add(DEF.SoulWeapon.ARMOR, 3, 0, 0, 0, true);
+		Play.Do("tap " + D + " Open", "tap " + MODE + " OnClick_GoSoulDungeon");
+		Assert.Equal("25", Play.Label(H + "/page1/info/title3/value"));
+		Assert.Equal("24000", Play.Label(H + "/page1/info/title4/value"));
 
 		Play.Restart();
 		Play.Do("wait 12");
@@ -102,6 +107,11 @@ public class SoulDungeonTests
 		Assert.True(DEF.Cash == 0 && DEF.gSoulItemPlus >= 30 && DEF.gSoulItemPlus <= 100 && DEF.gSoulStoneGatcha == 1);
 		Play.Do("tap " + S + " OnClick_First_Gatcha_Plus", "tap " + S + " OnClick_Confirm");
 		Assert.Equal("alert/alert_less_cash", Play.Label(ALERT));
+
+		// A soul box whose time is up gives its blessed stones when tapped (box 1: 20).
+		DEF.gSoulBox[0] = 1; DEF.gSoulBoxOpenIndex = 0; DEF.gSoulBoxTime = -1;
+		Play.Do("tap " + S + "/pop/treasure_1 OnClick");
+		Assert.True(DEF.gSoulBox[0] == 0 && DEF.gSoulItemPlusBless == 20 && Shown(S + "/pop_soul_box_result"));
 	}
 
 	[Fact]
